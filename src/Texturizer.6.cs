@@ -1,0 +1,26 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Texturizer : MonoBehaviour 
+{
+	public static Texturizer instance = null;
+	/// <summary>
+	/// Plain value type that ties a sprite to the integer settings used when modifying it; copies
+	/// are independent.
+	/// </summary>
+	public struct Patch
+	{
+		public Sprite patch;							// SPRITE TO MODIFY
+		public int chibi;								// CHIBI CONFIGURATION
+		public int frame;								// FRAME CONFIGURATION
+		public int xPos;								// TEXTURE X POSITION
+		public int yPos;								// TEXTURE Y POSITION
+	};
+	public struct ColorConfig
+	{
+		public float bright;
+		public float saturation;
+		public float hue;
+		public Color color;
+	}
+}
