@@ -1,9 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Texturizer : MonoBehaviour 
+public partial class Texturizer : MonoBehaviour 
 {
-	public static Texturizer instance = null;
 	/// <summary>
 	/// Plain value type that ties a sprite to the integer settings used when modifying it; copies
 	/// are independent.
@@ -16,11 +15,4 @@ public class Texturizer : MonoBehaviour
 		public int xPos;								// TEXTURE X POSITION
 		public int yPos;								// TEXTURE Y POSITION
 	};
-	public struct ColorConfig
-	{
-		public float bright;
-		public float saturation;
-		public float hue;
-		public Color color;
-	}
 }
