@@ -1,0 +1,185 @@
+// The example host's command interpreter: the engine's part (frames, touches, buttons, screen) for a game run.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+
+/// <summary>
+/// Runs the game in-process. new Runner(prefsFile) resets the engine and registers the scenes; Start() loads
+/// scene 1; Execute(line) runs one command and returns what it printed. Commands:
+///   frames N            N frames of 1/60 s
+///   tap X Y             pointer down at screen pixel (X, Y) (origin bottom-left), a frame, up, a frame
+///   down X Y / move X Y / up    a held touch, one frame each
+///   press PATH METHOD [ARG]     call the public METHOD on a component of the object at PATH (ARG converted)
+///   screen              the active top-level objects and each active Text with its path and text
+///   quit                OnApplicationQuit to all, prefs saved, the run ends
+/// Blank lines and lines starting with # are skipped. URLs the game opens are printed as "open URL".
+/// </summary>
+public class Runner
+{
+	public const float FrameTime = 1f / 60f;
+	int urlsPrinted;
+	bool quitPrinted;
+
+	public Runner(string prefsFile = null, int seed = 0)
+	{
+		EngineHost.Reset(seed);
+		EngineHost.SetPrefsFile(prefsFile);
+		Scenes.Register();
+	}
+
+	/// <summary>True once the game or a quit command closed the app.</summary>
+	public bool Finished { get { return EngineHost.quitRequested; } }
+
+	/// <summary>Loads the first scene, as Unity does at launch.</summary>
+	public string Start()
+	{
+		EngineHost.LoadScene(1);
+		return Report(new StringBuilder());
+	}
+
+	public string Execute(string line)
+	{
+		StringBuilder output = new StringBuilder();
+		string[] words = line.Trim().Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0 || words[0].StartsWith("#")) return "";
+		try
+		{
+			switch (words[0])
+			{
+				case "frames":
+					EngineHost.Frames(int.Parse(words[1], CultureInfo.InvariantCulture), FrameTime);
+					break;
+				case "tap":
+					EngineHost.MouseDown(Number(words[1]), Number(words[2]));
+					EngineHost.Step(FrameTime);
+					EngineHost.MouseUp();
+					EngineHost.Step(FrameTime);
+					break;
+				case "down":
+					EngineHost.MouseDown(Number(words[1]), Number(words[2]));
+					EngineHost.Step(FrameTime);
+					break;
+				case "move":
+					EngineHost.MouseMove(Number(words[1]), Number(words[2]));
+					EngineHost.Step(FrameTime);
+					break;
+				case "up":
+					EngineHost.MouseUp();
+					EngineHost.Step(FrameTime);
+					break;
+				case "press":
+					Press(words, output);
+					break;
+				case "screen":
+					PrintScreen(output);
+					break;
+				case "quit":
+					EngineHost.Quit();
+					quitPrinted = true;
+					output.AppendLine("quit");
+					break;
+				default:
+					output.AppendLine("unknown command: " + words[0]);
+					break;
+			}
+		}
+		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
+		{
+			output.AppendLine("bad command: " + line.Trim());
+		}
+		return Report(output);
+	}
+
+	static float Number(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
+
+	/// <summary>What a UI button does: the public method on the first component of the object that has it.</summary>
+	void Press(string[] words, StringBuilder output)
+	{
+		GameObject go = EngineHost.Find(words[1]);
+		if (go == null)
+		{
+			output.AppendLine("no object " + words[1]);
+			return;
+		}
+		string arg = words.Length > 3 ? string.Join(" ", words, 3, words.Length - 3) : null;
+		foreach (Component c in go.GetComponents<Component>())
+		{
+			foreach (MethodInfo m in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (m.Name != words[2] || m.GetParameters().Length != (arg == null ? 0 : 1)) continue;
+				object[] args = arg == null ? new object[0] : new object[] { Convert(arg, m.GetParameters()[0].ParameterType) };
+				try
+				{
+					m.Invoke(c, args);
+				}
+				catch (TargetInvocationException e)
+				{
+					Exception inner = e.InnerException ?? e;
+					output.AppendLine("error: " + inner.GetType().Name + ": " + inner.Message);
+					EngineHost.errors.Add(inner.ToString());
+				}
+				EngineHost.FlushDestroys();
+				return;
+			}
+		}
+		output.AppendLine("no method " + words[2] + " on " + words[1]);
+	}
+
+	static object Convert(string arg, Type type)
+	{
+		if (type == typeof(string)) return arg;
+		if (type.IsEnum) return Enum.Parse(type, arg, true);
+		return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
+	}
+
+	/// <summary>Active top-level objects (and their active children) as "== path", then each
+	/// active-in-hierarchy Text as path: "text".</summary>
+	public static string Screen()
+	{
+		StringBuilder output = new StringBuilder();
+		PrintScreen(output);
+		return output.ToString();
+	}
+
+	static void PrintScreen(StringBuilder output)
+	{
+		List<GameObject> roots = EngineHost.Roots();
+		foreach (GameObject root in roots)
+		{
+			if (!root.activeInHierarchy) continue;
+			output.AppendLine("== " + root.name);
+			for (int i = 0; i < root.transform.childCount; i++)
+			{
+				GameObject child = root.transform.GetChild(i).gameObject;
+				if (child.activeInHierarchy) output.AppendLine("== " + root.name + "/" + child.name);
+			}
+		}
+		foreach (GameObject root in roots) PrintTexts(root.transform, output);
+	}
+
+	static void PrintTexts(Transform t, StringBuilder output)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		UnityEngine.UI.Text text = t.GetComponent<UnityEngine.UI.Text>();
+		if (text != null && text.enabled) output.AppendLine(EngineHost.PathOf(t.gameObject) + ": \"" + text.text.Replace("\n", "\\n") + "\"");
+		for (int i = 0; i < t.childCount; i++) PrintTexts(t.GetChild(i), output);
+	}
+
+	/// <summary>Adds what the game did since the last command: URLs opened, the app quitting.</summary>
+	string Report(StringBuilder output)
+	{
+		while (urlsPrinted < EngineHost.openedUrls.Count)
+		{
+			output.AppendLine("open " + EngineHost.openedUrls[urlsPrinted++]);
+		}
+		if (EngineHost.quitRequested && !quitPrinted)
+		{
+			quitPrinted = true;
+			output.AppendLine("quit");
+		}
+		return output.ToString();
+	}
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Android Native plug-in's Google Play connection result.
+public class GooglePlayConnectionResult
+{
+	public int code { get; private set; }
+
+	public bool IsSuccess { get { return code == 0; } }
+
+	public GooglePlayConnectionResult(int code)
+	{
+		this.code = code;
+	}
+}
