@@ -56,6 +56,7 @@ public class Runner
 					EngineHost.MouseDown(Number(words[1]), Number(words[2]));
 					EngineHost.Step(FrameTime);
 					EngineHost.MouseUp();
+					EngineHost.Call(() => Scenes.Click(Number(words[1]), Number(words[2])));
 					EngineHost.Step(FrameTime);
 					break;
 				case "down":
@@ -68,6 +69,7 @@ public class Runner
 					break;
 				case "up":
 					EngineHost.MouseUp();
+					EngineHost.Call(() => Scenes.Click(Input.mousePosition.x, Input.mousePosition.y));
 					EngineHost.Step(FrameTime);
 					break;
 				case "press":
@@ -113,7 +115,7 @@ public class Runner
 				object[] args = arg == null ? new object[0] : new object[] { Convert(arg, m.GetParameters()[0].ParameterType) };
 				try
 				{
-					m.Invoke(c, args);
+					EngineHost.Call(() => m.Invoke(c, args));
 				}
 				catch (TargetInvocationException e)
 				{

@@ -1,6 +1,8 @@
 // The example host's scenes: the objects, named children and inspector fields each scene of the game holds.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.UI;
 
 /// <summary>
 /// TO BE FILLED BY THE LEAD: the scene contents. Each builder runs inside EngineHost.Build, so
@@ -8,10 +10,11 @@ using UnityEngine;
 /// Use EngineHost.NewObject / Child / Prefab, AddComponent, and set the public fields.
 /// Scene 1 is loaded at start (Runner.Start); scene 2 is loaded by Application.LoadLevelAdditiveAsync(2).
 /// </summary>
-public static class Scenes
+public static partial class Scenes
 {
 	public static void Register()
 	{
+		clickables.Clear();
 		EngineHost.RegisterScene(1, BuildScene1);
 		EngineHost.RegisterScene(2, BuildScene2);
 	}
@@ -19,10 +22,62 @@ public static class Scenes
 	/// <summary>Scene 1: GeneralStart and the loading minigame (MeemoFlap).</summary>
 	public static void BuildScene1()
 	{
+		EngineHost.NewObject("GeneralStart").AddComponent<GeneralStart>();
+
+		GameObject loading = EngineHost.NewObject("loading");
+		Camera camera = EngineHost.Child(loading, "camera").AddComponent<Camera>();
+		camera.gameObject.tag = "MainCamera";
+		camera.transform.localPosition = new Vector3(0f, 0f, -10f);
+
+		GameObject game = EngineHost.Child(loading, "meemoflap");
+		MeemoFlap flap = game.AddComponent<MeemoFlap>();
+		flap.meemo = EngineHost.Child(game, "meemo");
+		flap.meemo.AddComponent<SpriteRenderer>().sprite = EngineHost.BlankSprite("meemo", 8, 8, Color.white);
+		flap.firewalls = new Firewall[3];
+		for (int i = 0; i < flap.firewalls.Length; i++)
+		{
+			flap.firewalls[i] = EngineHost.Child(game, "firewall" + i).AddComponent<Firewall>();
+		}
+
+		GameObject canvas = EngineHost.Child(loading, "canvas");
+		canvas.AddComponent<Canvas>();
+		flap.label = EngineHost.Child(canvas, "label").AddComponent<Text>();
+		flap.gameOverTitle = EngineHost.Child(canvas, "title").AddComponent<Text>();
+		flap.gameOver = EngineHost.Child(canvas, "gameover").AddComponent<Text>();
+		flap.loadText = EngineHost.Child(canvas, "loadtext").AddComponent<Text>();
+		flap.fade = EngineHost.Child(canvas, "fade").AddComponent<Image>();
+		flap.fade.color = Color.clear;
+		Clickable(EngineHost.Child(canvas, "tap").AddComponent<Button>(), new Rect(0f, 0f, 1f, 1f), flap.Tap);
+	}
+
+	/// <summary>Buttons whose click the scene wires to a method (onClick in the engine's editor), with the
+	/// part of the screen they cover (0..1 of width and height).</summary>
+	static List<Tuple<Button, Rect, Action>> clickables = new List<Tuple<Button, Rect, Action>>();
+
+	static void Clickable(Button button, Rect area, Action onClick)
+	{
+		clickables.Add(Tuple.Create(button, area, onClick));
+	}
+
+	/// <summary>A tap released at a screen point clicks the last-made active button that covers it.</summary>
+	public static void Click(float x, float y)
+	{
+		Vector3 point = new Vector3(x / EngineHost.screenWidth, y / EngineHost.screenHeight, 0f);
+		for (int i = clickables.Count - 1; i >= 0; i--)
+		{
+			Button button = clickables[i].Item1;
+			if (button != null && button.gameObject.activeInHierarchy && button.enabled && clickables[i].Item2.Contains(point))
+			{
+				clickables[i].Item3();
+				return;
+			}
+		}
 	}
 
 	/// <summary>Scene 2: the main scene (store shell, game controller, entity pools, ...).</summary>
 	public static void BuildScene2()
 	{
+		BuildMenus();
+		BuildRun();
 	}
 }

@@ -32,7 +32,7 @@ public class GetItemPopup : Section
 		} else {
 			isSkill = true;
 			imageIndex = Skills.CharacterSkill (lastPurchased);
-			msg = Skills.GetInfo ((Skills.Skill)imageIndex).title;
+			msg = Skills.GetInfo ((Skills.Skill)imageIndex, false).title;
 		}
 		base.Show ();
 		if (!isSkill) {

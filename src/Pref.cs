@@ -16,6 +16,7 @@ public class Pref
 		Lower,
 		SpecialUnlock,
 		Server
+		, Highest
 	}
 
 	public string key;

@@ -15,4 +15,21 @@ public partial class Texturizer : MonoBehaviour
 		public int xPos;								// TEXTURE X POSITION
 		public int yPos;								// TEXTURE Y POSITION
 	};
+
+	/// <summary>
+	/// Loads the rune table (18 colours per character) that GetConfig reads for layer 3.
+	/// </summary>
+	private void InitializeRuneColors()
+	{
+		runeSchemas = GetBaseRuneSchemas();
+	}
+
+	/// <summary>
+	/// Loads the hack table (18 colours per character) that GetHackConfig reads for the low alpha
+	/// band.
+	/// </summary>
+	private void InitializeHackColors()
+	{
+		hackSchemas = GetBaseHackSchemas();
+	}
 }

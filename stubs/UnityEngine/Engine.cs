@@ -32,6 +32,7 @@ namespace UnityEngine
 			loads.Clear();
 			touching.Clear();
 			hold = 0;
+			MainThread.Clear();
 		}
 
 		// ---------------------------------------------------------------- life cycle
@@ -498,10 +499,12 @@ namespace UnityEngine
 
 		// ---------------------------------------------------------------- frame loop
 
-		/// <summary>One frame: scene loads, Start, physics and input messages, Update, coroutines, LateUpdate, destroys.</summary>
+		/// <summary>One frame: tasks queued to the main thread, scene loads, Start, physics and input messages, Update,
+		/// coroutines, LateUpdate, destroys. Called on the main thread (MainThread.Run).</summary>
 		internal static void Step(float dt)
 		{
 			Time.Advance(dt);
+			MainThread.Drain();
 			Input.BeginFrame();
 			ProcessLoads();
 			RunStarts();

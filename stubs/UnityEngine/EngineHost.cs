@@ -9,7 +9,8 @@
 //   Build            run any builder with Awake/OnEnable held until it is done (so fields are set first)
 //   NewObject/Child/Prefab   create scene objects, children, and prefab assets (never live, only cloned)
 //   RegisterResource what Resources.Load(path) returns
-//   Step / Frames    run frames
+//   Step / Frames    run frames (tasks queued to the main thread run at the start of each)
+//   Call             run host code that calls into the game (a button's method) on the main thread
 //   MouseDown/MouseMove/MouseUp/PressButton/PressKey   input for the next frame
 //   SendApplicationMessage / Quit             OnApplicationPause/Focus/Quit to every behaviour
 //   Find / Roots / PathOf                     look objects up from the scene roots
@@ -105,6 +106,11 @@ namespace UnityEngine
 		/// <summary>Runs the builder with Awake/OnEnable held, then wakes every active object.</summary>
 		public static void Build(Action builder)
 		{
+			MainThread.Run(() => BuildHeld(builder));
+		}
+
+		static void BuildHeld(Action builder)
+		{
 			Engine.hold++;
 			try
 			{
@@ -142,12 +148,16 @@ namespace UnityEngine
 		}
 
 		/// <summary>One frame of dt seconds (unscaled).</summary>
-		public static void Step(float dt) { Engine.Step(dt); }
+		public static void Step(float dt) { MainThread.Run(() => Engine.Step(dt)); }
 
 		public static void Frames(int count, float dt = 1f / 60f)
 		{
-			for (int i = 0; i < count && !quitRequested; i++) Engine.Step(dt);
+			for (int i = 0; i < count && !quitRequested; i++) Step(dt);
 		}
+
+		/// <summary>Runs host code that calls into the game (a button's method) on the main thread, as the
+		/// engine runs game code: a ContinueWith it makes runs at the start of the next frame.</summary>
+		public static void Call(Action action) { MainThread.Run(action); }
 
 		public static int frameCount { get { return Time.frame; } }
 
@@ -175,19 +185,22 @@ namespace UnityEngine
 		/// <summary>OnApplicationPause(bool), OnApplicationFocus(bool) or OnApplicationQuit() to every behaviour on an active object.</summary>
 		public static void SendApplicationMessage(string message, bool value)
 		{
-			Engine.Broadcast(message, value, true);
+			MainThread.Run(() => Engine.Broadcast(message, value, true));
 		}
 
 		/// <summary>The app is closed: OnApplicationQuit to all, prefs saved, quitRequested set.</summary>
 		public static void Quit()
 		{
-			Engine.Broadcast("OnApplicationQuit", null, false);
-			PlayerPrefs.Save();
+			MainThread.Run(() =>
+			{
+				Engine.Broadcast("OnApplicationQuit", null, false);
+				PlayerPrefs.Save();
+			});
 			quitRequested = true;
 		}
 
 		/// <summary>Runs the objects' pending Destroy calls now (the frame loop does it at the end of each frame).</summary>
-		public static void FlushDestroys() { Engine.ProcessDestroys(); }
+		public static void FlushDestroys() { MainThread.Run(Engine.ProcessDestroys); }
 
 		/// <summary>Scene root objects, active or not, in order.</summary>
 		public static List<GameObject> Roots() { return new List<GameObject>(Engine.roots); }

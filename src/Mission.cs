@@ -1,0 +1,339 @@
+using UnityEngine;
+
+/// <summary>
+/// One goal of the mission list or the daily mission: reach a goal of a tracked value, in a single
+/// run or added up over runs, maybe under a condition (the specific). It holds its own progress;
+/// the owner stores it.
+/// </summary>
+public class Mission
+{
+	public MissionManagement.Values type;
+
+	public MissionManagement.Specific specific;
+
+	public bool completed;
+
+	private int id;
+
+	private int goal;
+
+	private int progress;
+
+	// Progress before the last commit, where result animations start.
+	private int lastProgress;
+
+	// What the bar shows for the last processed run: that run's own value for single-run goals.
+	private int visualProgress;
+
+	// Title template: "Mission {0}".
+	private const int titleText = 159;
+
+	public Mission(int _id, MissionManagement.Values _type, MissionManagement.Specific _specific, int _goal, int _progress)
+	{
+		this.id = _id;
+		this.type = _type;
+		this.specific = _specific;
+		this.goal = _goal;
+		this.progress = _progress;
+		this.lastProgress = _progress;
+		this.visualProgress = _progress;
+		this.completed = (_progress >= _goal);
+	}
+
+	public int GetID()
+	{
+		return this.id;
+	}
+
+	public int GetStoredProgress()
+	{
+		return this.progress;
+	}
+
+	public Mission MClone()
+	{
+		return (Mission)this.MemberwiseClone();
+	}
+
+	/// <summary>
+	/// Goals added up over runs; the others count the best single run.
+	/// </summary>
+	private bool IsCumulative()
+	{
+		switch (this.type)
+		{
+		case MissionManagement.Values.LifetimeGames:
+		case MissionManagement.Values.LifetimeSavemes:
+		case MissionManagement.Values.LifetimeMetros:
+		case MissionManagement.Values.LifetimeDestroys:
+		case MissionManagement.Values.LifetimeKills:
+		case MissionManagement.Values.LifetimePowerups:
+		case MissionManagement.Values.LifetimeSouls:
+		case MissionManagement.Values.LifetimeFeathers:
+		case MissionManagement.Values.LifetimePinatas:
+		case MissionManagement.Values.LifetimeGreenfire:
+			return true;
+		}
+		return false;
+	}
+
+	/// <summary>
+	/// Goals about one run, read from the session; the rest (pets, level, days played, ...) are read
+	/// from the stored statistics.
+	/// </summary>
+	private bool IsRun()
+	{
+		switch (this.type)
+		{
+		case MissionManagement.Values.Points:
+		case MissionManagement.Values.Metros:
+		case MissionManagement.Values.Souls:
+		case MissionManagement.Values.Feathers:
+		case MissionManagement.Values.Kills:
+		case MissionManagement.Values.OpenPortal:
+		case MissionManagement.Values.GreenFire:
+			return true;
+		}
+		return this.IsCumulative();
+	}
+
+	/// <summary>
+	/// Takes a run into account (a null session is an empty run). A preview only changes this copy;
+	/// otherwise the previous progress is kept as the last progress first. Completion is never
+	/// undone.
+	/// </summary>
+	public void ProcessSafe(Session _session, bool _preview)
+	{
+		int value;
+		int newProgress;
+		if (!this.IsRun())
+		{
+			value = Achievements.GetValue(this.type, this.specific);
+			newProgress = Mathf.Max(this.progress, value);
+		}
+		else
+		{
+			value = MissionManagement.GetRunValue(_session, this.type, this.specific);
+			newProgress = this.IsCumulative() ? (this.progress + value) : Mathf.Max(this.progress, value);
+		}
+		if (!_preview)
+		{
+			this.lastProgress = this.progress;
+		}
+		if (!this.completed)
+		{
+			this.progress = newProgress;
+		}
+		this.visualProgress = (this.IsRun() && !this.IsCumulative()) ? value : this.progress;
+		if (this.progress >= this.goal)
+		{
+			this.completed = true;
+		}
+	}
+
+	public float GetProgress()
+	{
+		if (this.completed)
+		{
+			return 1f;
+		}
+		return Mathf.Clamp01((float)this.progress / (float)this.goal);
+	}
+
+	public float GetProgressVisual()
+	{
+		if (this.completed)
+		{
+			return 1f;
+		}
+		return Mathf.Clamp01((float)this.visualProgress / (float)this.goal);
+	}
+
+	public float GetLastProgress()
+	{
+		return Mathf.Clamp01((float)this.lastProgress / (float)this.goal);
+	}
+
+	public string GetTitle()
+	{
+		return Localization.GetText(Mission.titleText, false).Replace("{0}", (this.id + 1).ToString());
+	}
+
+	/// <summary>
+	/// A localized template per value with the goal put in for "{0}", then the text of the specific,
+	/// with the ids Achievement uses where it has one.
+	/// </summary>
+	public string GetDescription()
+	{
+		int num = 0;
+		switch (this.type)
+		{
+		case MissionManagement.Values.LifetimeGames:
+			num = 0x133;
+			break;
+		case MissionManagement.Values.LifetimeSavemes:
+			num = 0x93;
+			break;
+		case MissionManagement.Values.Pets:
+			num = 0xa2;
+			break;
+		case MissionManagement.Values.Metros:
+			num = 0x8c;
+			break;
+		case MissionManagement.Values.Facebook:
+			num = 0x134;
+			break;
+		case MissionManagement.Values.Twitter:
+			num = 0x135;
+			break;
+		case MissionManagement.Values.Rate:
+			num = 0x136;
+			break;
+		case MissionManagement.Values.Level:
+			num = 0x137;
+			break;
+		case MissionManagement.Values.LifetimeMetros:
+			num = 0x94;
+			break;
+		case MissionManagement.Values.LifetimeDestroys:
+			num = 0x91;
+			break;
+		case MissionManagement.Values.LifetimeKills:
+			num = 0x90;
+			break;
+		case MissionManagement.Values.LifetimePowerups:
+			num = 0x97;
+			break;
+		case MissionManagement.Values.LifetimeSouls:
+			num = 0x95;
+			break;
+		case MissionManagement.Values.LifetimeFeathers:
+			num = 0x8f;
+			break;
+		case MissionManagement.Values.LifetimePinatas:
+			num = 0x92;
+			break;
+		case MissionManagement.Values.LifetimeGreenfire:
+			num = 0x9e;
+			break;
+		case MissionManagement.Values.GetPremiumPet:
+			num = 0x13f;
+			break;
+		case MissionManagement.Values.PowerupSlots:
+			num = 0x13e;
+			break;
+		case MissionManagement.Values.CheckedCredits:
+			num = 0x13d;
+			break;
+		case MissionManagement.Values.DaysPlayed:
+			num = 0x196;
+			break;
+		case MissionManagement.Values.Points:
+			num = 141;
+			break;
+		case MissionManagement.Values.Souls:
+			num = 142;
+			break;
+		case MissionManagement.Values.Feathers:
+			num = 150;
+			break;
+		case MissionManagement.Values.Kills:
+			num = 152;
+			break;
+		case MissionManagement.Values.OpenPortal:
+			num = 153;
+			break;
+		case MissionManagement.Values.GreenFire:
+			num = 154;
+			break;
+		case MissionManagement.Values.OpenPinatas:
+			num = 155;
+			break;
+		case MissionManagement.Values.Characters:
+			num = 156;
+			break;
+		case MissionManagement.Values.UnlockedColors:
+			num = 157;
+			break;
+		}
+		string text = Localization.GetText(num, this.goal > 1).Replace("{0}", this.goal.ToString());
+		if (this.type == MissionManagement.Values.Rate)
+		{
+			text = text.Replace("{2}", Localization.GetText(0x13c, false));
+		}
+		return text + this.GetSecondary();
+	}
+
+	private string GetSecondary()
+	{
+		int num = 0;
+		if (this.type == MissionManagement.Values.Kills || this.type == MissionManagement.Values.LifetimeKills)
+		{
+			switch (this.specific)
+			{
+			case MissionManagement.Specific.None:
+				num = 0x33;
+				break;
+			case MissionManagement.Specific.Demon:
+				num = 0x34;
+				break;
+			case MissionManagement.Specific.Elemental:
+				num = 0x35;
+				break;
+			case MissionManagement.Specific.Succubus:
+				num = 0x36;
+				break;
+			case MissionManagement.Specific.Gargoyle:
+				num = 0x37;
+				break;
+			}
+		}
+		else
+		{
+			switch (this.specific)
+			{
+			case MissionManagement.Specific.GreedorEnvy:
+				num = 0xa4;
+				break;
+			case MissionManagement.Specific.SlothorPride:
+				num = 0xa5;
+				break;
+			case MissionManagement.Specific.GluttonyorLust:
+				num = 0xa6;
+				break;
+			case MissionManagement.Specific.NoShield:
+				num = 0xa7;
+				break;
+			case MissionManagement.Specific.NoSavemes:
+				num = 0xa8;
+				break;
+			case MissionManagement.Specific.Wrath:
+				num = 0x1d3;
+				break;
+			case MissionManagement.Specific.Greed:
+				num = 0x1d4;
+				break;
+			case MissionManagement.Specific.Envy:
+				num = 0x1d5;
+				break;
+			case MissionManagement.Specific.Lust:
+				num = 0x1d6;
+				break;
+			case MissionManagement.Specific.Sloth:
+				num = 0x1d7;
+				break;
+			case MissionManagement.Specific.Pride:
+				num = 0x1d8;
+				break;
+			case MissionManagement.Specific.Gluttony:
+				num = 0x1d9;
+				break;
+			}
+		}
+		if (num > 0)
+		{
+			return " " + Localization.GetText(num, this.goal > 1);
+		}
+		return string.Empty;
+	}
+}
