@@ -25,9 +25,26 @@ public class Runner
 
 	public Runner(string prefsFile = null, int seed = 0)
 	{
+		ResetStatics(typeof(StoreGeneral).Assembly);
 		EngineHost.Reset(seed);
 		EngineHost.SetPrefsFile(prefsFile);
 		Scenes.Register();
+	}
+
+	/// <summary>A start is a fresh process: every static field of the game goes back to its start value
+	/// (default, then the type's static initializer again). Read-only tables are left as they are.</summary>
+	static void ResetStatics(Assembly game)
+	{
+		foreach (Type type in game.GetTypes())
+		{
+			if (type.IsGenericTypeDefinition || type.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false)) continue;
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (field.IsLiteral || field.IsInitOnly) continue;
+				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+			}
+			if (type.TypeInitializer != null) type.TypeInitializer.Invoke(null, null);
+		}
 	}
 
 	/// <summary>True once the game or a quit command closed the app.</summary>

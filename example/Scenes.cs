@@ -50,6 +50,41 @@ public static partial class Scenes
 		Clickable(EngineHost.Child(canvas, "tap").AddComponent<Button>(), new Rect(0f, 0f, 1f, 1f), flap.Tap);
 	}
 
+	/// <summary>A screen made from Resources: a prefab named NAME carrying T, registered as "ifc/NAME".</summary>
+	static GameObject Screen<T>(string name) where T : Component
+	{
+		GameObject prefab = EngineHost.Prefab(name);
+		prefab.AddComponent<T>();
+		EngineHost.RegisterResource("ifc/" + name, prefab);
+		return prefab;
+	}
+
+	/// <summary>The object at PATH under PARENT ("a/b/c"), made where missing.</summary>
+	static GameObject Node(GameObject parent, string path)
+	{
+		GameObject at = parent;
+		foreach (string name in path.Split('/'))
+		{
+			Transform child = at.transform.Find(name);
+			at = child != null ? child.gameObject : EngineHost.Child(at, name);
+		}
+		return at;
+	}
+
+	/// <summary>A component of type T on the object at PATH under PARENT (made where missing).</summary>
+	static T Add<T>(GameObject parent, string path) where T : Component
+	{
+		GameObject go = Node(parent, path);
+		T component = go.GetComponent<T>();
+		return component != null ? component : go.AddComponent<T>();
+	}
+
+	/// <summary>Texts at each of the paths under PARENT.</summary>
+	static void Texts(GameObject parent, params string[] paths)
+	{
+		foreach (string path in paths) Add<Text>(parent, path);
+	}
+
 	/// <summary>Buttons whose click the scene wires to a method (onClick in the engine's editor), with the
 	/// part of the screen they cover (0..1 of width and height).</summary>
 	static List<Tuple<Button, Rect, Action>> clickables = new List<Tuple<Button, Rect, Action>>();
@@ -78,6 +113,7 @@ public static partial class Scenes
 	public static void BuildScene2()
 	{
 		BuildMenus();
+		BuildScreens();
 		BuildRun();
 	}
 }
