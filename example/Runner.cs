@@ -14,7 +14,7 @@ using UnityEngine;
 ///   tap X Y             pointer down at screen pixel (X, Y) (origin bottom-left), a frame, up, a frame
 ///   down X Y / move X Y / up    a held touch, one frame each
 ///   press PATH METHOD [ARG]     call the public METHOD on a component of the object at PATH (ARG converted)
-///   screen              the active top-level objects and each active Text with its path and text
+///   screen              the active canvases and sections, and each active Text with its path and text
 ///   quit                OnApplicationQuit to all, prefs saved, the run ends
 /// Blank lines and lines starting with # are skipped. URLs the game opens are printed as "open URL".
 /// </summary>
@@ -161,8 +161,8 @@ public class Runner
 		return System.Convert.ChangeType(arg, type, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>Active top-level objects (and their active children) as "== path", then each
-	/// active-in-hierarchy Text as path: "text".</summary>
+	/// <summary>What is showing: each active top-level canvas and section as "== path", then each active Text as
+	/// path: "text".</summary>
 	public static string Screen()
 	{
 		StringBuilder output = new StringBuilder();
@@ -173,17 +173,16 @@ public class Runner
 	static void PrintScreen(StringBuilder output)
 	{
 		List<GameObject> roots = EngineHost.Roots();
-		foreach (GameObject root in roots)
-		{
-			if (!root.activeInHierarchy) continue;
-			output.AppendLine("== " + root.name);
-			for (int i = 0; i < root.transform.childCount; i++)
-			{
-				GameObject child = root.transform.GetChild(i).gameObject;
-				if (child.activeInHierarchy) output.AppendLine("== " + root.name + "/" + child.name);
-			}
-		}
+		foreach (GameObject root in roots) PrintSections(root.transform, false, output);
 		foreach (GameObject root in roots) PrintTexts(root.transform, output);
+	}
+
+	static void PrintSections(Transform t, bool inCanvas, StringBuilder output)
+	{
+		if (!t.gameObject.activeInHierarchy) return;
+		bool canvas = t.GetComponent<Canvas>() != null;
+		if ((canvas && !inCanvas) || t.GetComponent<Section>() != null) output.AppendLine("== " + EngineHost.PathOf(t.gameObject));
+		for (int i = 0; i < t.childCount; i++) PrintSections(t.GetChild(i), inCanvas || canvas, output);
 	}
 
 	static void PrintTexts(Transform t, StringBuilder output)

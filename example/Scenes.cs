@@ -115,5 +115,7 @@ public static partial class Scenes
 		BuildMenus();
 		BuildScreens();
 		BuildRun();
+		LinkMenus();
+		LinkRun();
 	}
 }

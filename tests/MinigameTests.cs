@@ -32,6 +32,36 @@ public class MinigameTests
 	}
 
 	[Fact]
+	public void TheGameStartsOnTheMinigameAndFadesIntoTheMenus()
+	{
+		Runner runner = new Runner();
+		runner.Start();
+		runner.Execute("frames 1");
+		Assert.Equal("TAP!", TextAt("loading/canvas/title"));
+		int percent = 0;
+		for (int i = 0; i < 60 && TextAt("loading/canvas/loadtext").StartsWith("LOADING"); i++)
+		{
+			string load = TextAt("loading/canvas/loadtext");
+			int now = int.Parse(load.Substring(load.LastIndexOf(' ') + 1).TrimEnd('%'));
+			Assert.True(now >= percent);
+			percent = now;
+			runner.Execute("frames 1");
+		}
+		Assert.Equal("SWEET SINS LOADED", TextAt("loading/canvas/loadtext"));
+
+		runner.Execute("tap 240 400");
+		Assert.Equal("0", TextAt("loading/canvas/label"));
+		runner.Execute("frames 400");
+		Assert.Equal("GAME OVER", TextAt("loading/canvas/title"));
+
+		runner.Execute("frames 40");
+		runner.Execute("tap 240 400");
+		runner.Execute("frames 60");
+		Assert.False(EngineHost.Find("loading").activeSelf);
+		Assert.True(StoreGeneral.instance.home.gameObject.activeInHierarchy);
+	}
+
+	[Fact]
 	public void AFirewallScoresAPointAndTheBestIsKeptForTheNextStart()
 	{
 		string prefs = Path.GetTempFileName();
