@@ -115,7 +115,6 @@ public static partial class Scenes
 		BuildMenus();
 		BuildScreens();
 		BuildRun();
-		LinkMenus();
 		LinkRun();
 	}
 }

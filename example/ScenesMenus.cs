@@ -48,12 +48,6 @@ public static partial class Scenes
 		BuildPauseScreens();
 	}
 
-	/// <summary>What the menu part holds of the run part: called after both are built (texturizer and
-	/// entityPool are linked by LinkRun).</summary>
-	static void LinkMenus()
-	{
-	}
-
 	/// <summary>A full-screen overlay Image, off until the code turns it on.</summary>
 	static GameObject Overlay(GameObject parent, string name)
 	{
@@ -80,18 +74,15 @@ public static partial class Scenes
 	/// <summary>A RectTransform on the object at PATH (a bar whose full width is offsetMax.x).</summary>
 	static RectTransform Bar(GameObject parent, string path, float width = 0f)
 	{
-		GameObject go = Node(parent, path);
-		RectTransform rt = go.GetComponent<RectTransform>();
-		if (rt == null) rt = go.AddComponent<RectTransform>();
+		RectTransform rt = Add<RectTransform>(parent, path);
 		rt.offsetMax = new Vector2(width, 0f);
 		return rt;
 	}
 
 	/// <summary>A mission row (MissionLabel): "name" and "description" texts, a progress bar and a check mark.</summary>
-	static MissionLabel MissionRow(GameObject parent, string path)
+	static MissionLabel MissionSlot(GameObject parent, string path)
 	{
-		GameObject go = Node(parent, path);
-		if (go.GetComponent<RectTransform>() == null) go.AddComponent<RectTransform>();
+		GameObject go = Add<RectTransform>(parent, path).gameObject;
 		MissionLabel label = go.AddComponent<MissionLabel>();
 		Texts(go, "name", "description");
 		label.bar = Bar(go, "bar", 300f);
@@ -182,7 +173,6 @@ public static partial class Scenes
 		Clickable(Add<Button>(go, "play_button"), new Rect(0.3f, 0.12f, 0.4f, 0.1f), () => StoreGeneral.instance.GoPlay());
 		GameObject pet = Node(go, "pet");
 		pet.transform.localPosition = new Vector3(1.8f, -1.5f, 0f);
-		pet.AddComponent<SpriteRenderer>();
 		pet.AddComponent<Collider2D>();
 		pet.AddComponent<PetHome>();
 		GameObject rune = Node(go, "rune");
@@ -397,7 +387,7 @@ public static partial class Scenes
 		Add<ScrollRect>(go, "c");
 		GameObject page = Node(go, "c/c");
 		GameObject missions = Node(page, "missions");
-		for (int i = 1; i <= 3; i++) MissionRow(missions, "mission" + i);
+		for (int i = 1; i <= 3; i++) MissionSlot(missions, "mission" + i);
 		Add<Button>(missions, "stats");
 		Bar(missions, "bar", 400f);
 		Add<Text>(missions, "text_level");
@@ -508,10 +498,9 @@ public static partial class Scenes
 		foreach (string button in new string[] { "share_button", "quit_button", "resume_button" }) Add<Button>(pause, button);
 		Add<Text>(pause, "pause");
 		Add<ScrollRect>(pause, "missionsC");
-		GameObject panel = Node(pause, "missionsC/missions");
-		panel.AddComponent<RectTransform>().offsetMax = new Vector2(481f, 0f);
+		GameObject panel = Bar(pause, "missionsC/missions", 481f).gameObject;
 		GameObject m = Node(panel, "m");
-		for (int i = 0; i < 3; i++) MissionRow(m, "mission" + i);
+		for (int i = 0; i < 3; i++) MissionSlot(m, "mission" + i);
 		Add<Image>(m, "missions/arrowLeft1");
 		Add<Image>(m, "missions/arrowLeft2");
 		GameObject daily = p.daily = Node(pause, "daily");

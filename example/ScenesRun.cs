@@ -324,7 +324,8 @@ public static partial class Scenes
 		PoolEntity<PowerUp_Magnetic>("magnet", 2, pool);
 		PoolEntity<PowerUp_Wings>("wing", 2, pool);
 		PoolEntity<PowerUp_Thunder>("thunder", 2, pool);
-		PoolEntity<PinataIngame>("pinataingame", 1, pool);
+		// These two switch themselves on and off as they are spawned and despawned.
+		PoolEntity<PinataIngame>("pinataingame", 1, pool).gameObject.SetActive(false);
 		PetBubble bubble = PoolEntity<PetBubble>("petBubble", 1, pool);
 		bubble.pet = pet;
 		EngineHost.Child(bubble.gameObject, "pet").AddComponent<SpriteRenderer>();
@@ -351,6 +352,7 @@ public static partial class Scenes
 
 		// The best distance's bar, bursting into its own particles.
 		RecordBar record = PoolEntity<RecordBar>("recordbar", 1, pool);
+		record.gameObject.SetActive(false);
 		record.destroy = PoolEffect("recordbarFX", 1, pool).gameObject;
 		record.destroy.AddComponent<MeshRenderer>();
 		GameObject canvas = EngineHost.Child(record.gameObject, "Canvas");
