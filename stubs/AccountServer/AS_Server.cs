@@ -1,6 +1,6 @@
 // Stand-in for the Account System plug-in's PHP/MySQL account server: an account table kept in
 // accounts.json in a local folder. The folder is AS_Server.DataFolder, or else the environment
-// variable AS_SERVER_DIR, or else "sweetsins-standins/accounts" under the user's local app data
+// variable AS_SERVER_DIR, or else "game-standins/accounts" under the user's local app data
 // (the temp folder when there is none). No network address is used.
 using System;
 using System.Collections.Generic;
@@ -26,7 +26,7 @@ public static class AS_Server
 				{
 					string root = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 					if (string.IsNullOrEmpty(root)) root = Path.GetTempPath();
-					dataFolder = Path.Combine(root, "sweetsins-standins", "accounts");
+					dataFolder = Path.Combine(root, "game-standins", "accounts");
 				}
 			}
 			return dataFolder;

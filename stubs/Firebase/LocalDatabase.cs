@@ -1,7 +1,7 @@
 // Stand-in for the Firebase Realtime Database server: the whole tree kept in database.json
 // (System.Text.Json) in a local folder, read and written on every request. The folder is
 // LocalDatabase.DataFolder, or else the environment variable FIREBASE_DATABASE_DIR, or else
-// "sweetsins-standins/firebase" under the user's local app data (the temp folder when there is
+// "game-standins/firebase" under the user's local app data (the temp folder when there is
 // none). Values are stored as the server stores them: whole numbers as long, other numbers as
 // double, bool, string, and inner nodes; a null or empty node does not exist.
 using System;
@@ -28,7 +28,7 @@ namespace Firebase.Database
 					{
 						string root = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 						if (string.IsNullOrEmpty(root)) root = Path.GetTempPath();
-						dataFolder = Path.Combine(root, "sweetsins-standins", "firebase");
+						dataFolder = Path.Combine(root, "game-standins", "firebase");
 					}
 				}
 				return dataFolder;
