@@ -139,7 +139,7 @@ public class Achievement
 		return result;
 	}
 
-	private string GetSecondary()
+	public string GetSecondary()
 	{
 		int num = 0;
 		// Kill goals read the specific as an enemy type and every other goal reads it as a sin or

@@ -160,74 +160,15 @@ public class Mission
 	}
 
 	/// <summary>
-	/// A localized template per value with the goal put in for "{0}", then the text of the specific,
-	/// with the ids Achievement uses where it has one.
+	/// Achievement's template for the values it describes; the goals only a run has take their
+	/// own template, followed by Achievement's text of the specific.
 	/// </summary>
 	public string GetDescription()
 	{
+		Achievement template = new Achievement(this.id, this.type, this.specific, this.goal);
 		int num = 0;
 		switch (this.type)
 		{
-		case MissionManagement.Values.LifetimeGames:
-			num = 0x133;
-			break;
-		case MissionManagement.Values.LifetimeSavemes:
-			num = 0x93;
-			break;
-		case MissionManagement.Values.Pets:
-			num = 0xa2;
-			break;
-		case MissionManagement.Values.Metros:
-			num = 0x8c;
-			break;
-		case MissionManagement.Values.Facebook:
-			num = 0x134;
-			break;
-		case MissionManagement.Values.Twitter:
-			num = 0x135;
-			break;
-		case MissionManagement.Values.Rate:
-			num = 0x136;
-			break;
-		case MissionManagement.Values.Level:
-			num = 0x137;
-			break;
-		case MissionManagement.Values.LifetimeMetros:
-			num = 0x94;
-			break;
-		case MissionManagement.Values.LifetimeDestroys:
-			num = 0x91;
-			break;
-		case MissionManagement.Values.LifetimeKills:
-			num = 0x90;
-			break;
-		case MissionManagement.Values.LifetimePowerups:
-			num = 0x97;
-			break;
-		case MissionManagement.Values.LifetimeSouls:
-			num = 0x95;
-			break;
-		case MissionManagement.Values.LifetimeFeathers:
-			num = 0x8f;
-			break;
-		case MissionManagement.Values.LifetimePinatas:
-			num = 0x92;
-			break;
-		case MissionManagement.Values.LifetimeGreenfire:
-			num = 0x9e;
-			break;
-		case MissionManagement.Values.GetPremiumPet:
-			num = 0x13f;
-			break;
-		case MissionManagement.Values.PowerupSlots:
-			num = 0x13e;
-			break;
-		case MissionManagement.Values.CheckedCredits:
-			num = 0x13d;
-			break;
-		case MissionManagement.Values.DaysPlayed:
-			num = 0x196;
-			break;
 		case MissionManagement.Values.Points:
 			num = 141;
 			break;
@@ -255,85 +196,9 @@ public class Mission
 		case MissionManagement.Values.UnlockedColors:
 			num = 157;
 			break;
+		default:
+			return template.TypeToDescription();
 		}
-		string text = Localization.GetText(num, this.goal > 1).Replace("{0}", this.goal.ToString());
-		if (this.type == MissionManagement.Values.Rate)
-		{
-			text = text.Replace("{2}", Localization.GetText(0x13c, false));
-		}
-		return text + this.GetSecondary();
-	}
-
-	private string GetSecondary()
-	{
-		int num = 0;
-		if (this.type == MissionManagement.Values.Kills || this.type == MissionManagement.Values.LifetimeKills)
-		{
-			switch (this.specific)
-			{
-			case MissionManagement.Specific.None:
-				num = 0x33;
-				break;
-			case MissionManagement.Specific.Demon:
-				num = 0x34;
-				break;
-			case MissionManagement.Specific.Elemental:
-				num = 0x35;
-				break;
-			case MissionManagement.Specific.Succubus:
-				num = 0x36;
-				break;
-			case MissionManagement.Specific.Gargoyle:
-				num = 0x37;
-				break;
-			}
-		}
-		else
-		{
-			switch (this.specific)
-			{
-			case MissionManagement.Specific.GreedorEnvy:
-				num = 0xa4;
-				break;
-			case MissionManagement.Specific.SlothorPride:
-				num = 0xa5;
-				break;
-			case MissionManagement.Specific.GluttonyorLust:
-				num = 0xa6;
-				break;
-			case MissionManagement.Specific.NoShield:
-				num = 0xa7;
-				break;
-			case MissionManagement.Specific.NoSavemes:
-				num = 0xa8;
-				break;
-			case MissionManagement.Specific.Wrath:
-				num = 0x1d3;
-				break;
-			case MissionManagement.Specific.Greed:
-				num = 0x1d4;
-				break;
-			case MissionManagement.Specific.Envy:
-				num = 0x1d5;
-				break;
-			case MissionManagement.Specific.Lust:
-				num = 0x1d6;
-				break;
-			case MissionManagement.Specific.Sloth:
-				num = 0x1d7;
-				break;
-			case MissionManagement.Specific.Pride:
-				num = 0x1d8;
-				break;
-			case MissionManagement.Specific.Gluttony:
-				num = 0x1d9;
-				break;
-			}
-		}
-		if (num > 0)
-		{
-			return " " + Localization.GetText(num, this.goal > 1);
-		}
-		return string.Empty;
+		return Localization.GetText(num, this.goal > 1).Replace("{0}", this.goal.ToString()) + template.GetSecondary();
 	}
 }
