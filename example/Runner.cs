@@ -14,6 +14,7 @@ using UnityEngine;
 ///   tap X Y             pointer down at screen pixel (X, Y) (origin bottom-left), a frame, up, a frame
 ///   down X Y / move X Y / up    a held touch, one frame each
 ///   press PATH METHOD [ARG]     call the public METHOD on a component of the object at PATH (ARG converted)
+///   back                the device back key (Escape), and a frame
 ///   screen              the active canvases and sections, and each active Text with its path and text
 ///   quit                OnApplicationQuit to all, prefs saved, the run ends
 /// Blank lines and lines starting with # are skipped. URLs the game opens are printed as "open URL".
@@ -26,9 +27,12 @@ public class Runner
 
 	public Runner(string prefsFile = null, int seed = 0)
 	{
-		ResetStatics(typeof(StoreGeneral).Assembly);
+		// The prefs of this start are in place before the game's static initializers run again, as
+		// they are when a fresh process first touches a type.
 		EngineHost.Reset(seed);
 		EngineHost.SetPrefsFile(prefsFile);
+		ResetStatics(typeof(StoreGeneral).Assembly);
+		ResetPluginClients(typeof(Supersonic).Assembly);
 		Scenes.Register();
 	}
 
@@ -36,7 +40,11 @@ public class Runner
 	/// (default, then the type's static initializer again). Read-only tables are left as they are.</summary>
 	static void ResetStatics(Assembly game)
 	{
-		foreach (Type type in game.GetTypes())
+		// The pref registry first: the other types' initializers register their prefs in it.
+		List<Type> types = new List<Type>(game.GetTypes());
+		types.Remove(typeof(SaveCentral));
+		types.Insert(0, typeof(SaveCentral));
+		foreach (Type type in types)
 		{
 			if (type.IsGenericTypeDefinition || type.IsDefined(typeof(System.Runtime.CompilerServices.CompilerGeneratedAttribute), false)) continue;
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
@@ -51,6 +59,23 @@ public class Runner
 			il.Emit(OpCodes.Call, type.TypeInitializer);
 			il.Emit(OpCodes.Ret);
 			rerun.Invoke(null, null);
+		}
+	}
+
+	/// <summary>The plug-ins' side in the app goes with the process too: their event subscribers and the
+	/// client objects they hold (billing, ads, promo codes, game services). What lives outside the device
+	/// (the store's purchases, the servers' data and folders) stays.</summary>
+	static void ResetPluginClients(Assembly stubs)
+	{
+		foreach (Type type in stubs.GetTypes())
+		{
+			if (type.Namespace != null && type.Namespace.StartsWith("UnityEngine")) continue;
+			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (field.IsLiteral || field.IsInitOnly) continue;
+				Type t = field.FieldType;
+				if (typeof(Delegate).IsAssignableFrom(t) || (t.Assembly == stubs && !t.IsValueType)) field.SetValue(null, null);
+			}
 		}
 	}
 
@@ -98,6 +123,10 @@ public class Runner
 					break;
 				case "press":
 					Press(words, output);
+					break;
+				case "back":
+					EngineHost.PressKey(KeyCode.Escape);
+					EngineHost.Step(FrameTime);
 					break;
 				case "screen":
 					PrintScreen(output);

@@ -101,12 +101,24 @@ public static partial class Scenes
 		for (int i = clickables.Count - 1; i >= 0; i--)
 		{
 			Button button = clickables[i].Item1;
-			if (button != null && button.gameObject.activeInHierarchy && button.enabled && clickables[i].Item2.Contains(point))
+			if (button != null && button.gameObject.activeInHierarchy && button.enabled && Raycastable(button.transform) && clickables[i].Item2.Contains(point))
 			{
 				clickables[i].Item3();
 				return;
 			}
 		}
+	}
+
+	/// <summary>False under a CanvasGroup that lets touches through or is not interactable (as the
+	/// engine's raycaster and Selectable see it).</summary>
+	static bool Raycastable(Transform t)
+	{
+		for (; t != null; t = t.parent)
+		{
+			CanvasGroup group = t.GetComponent<CanvasGroup>();
+			if (group != null && (!group.blocksRaycasts || !group.interactable)) return false;
+		}
+		return true;
 	}
 
 	/// <summary>Scene 2: the main scene (store shell, game controller, entity pools, ...).</summary>

@@ -30,6 +30,8 @@ public static partial class Scenes
 		store.hudPetSkills = MenuSprites("petSkill", 25);
 
 		store.home = BuildHome(canvas);
+		// The veil under a popup catches the touches meant for the home screen beneath it.
+		Clickable(store.veil.AddComponent<Button>(), new Rect(0f, 0f, 1f, 1f), () => { });
 		store.general = BuildGeneral(canvas);
 		store.hud = BuildHud(canvas);
 		store.tutorial = BuildTutorial(canvas);
@@ -171,6 +173,10 @@ public static partial class Scenes
 			new Color(0.95f, 0.6f, 0.3f), new Color(0.4f, 0.9f, 0.9f), new Color(0.8f, 0.8f, 0.8f),
 		};
 		Clickable(Add<Button>(go, "play_button"), new Rect(0.3f, 0.12f, 0.4f, 0.1f), () => StoreGeneral.instance.GoPlay());
+		// The name of the character on show, and the buy button with its price while it is locked.
+		Add<Text>(go, "name");
+		Clickable(Add<Button>(go, "buy_button"), new Rect(0.3f, 0.24f, 0.4f, 0.08f), home.BuyCharacter);
+		Add<Text>(go, "buy_button/text");
 		GameObject pet = Node(go, "pet");
 		pet.transform.localPosition = new Vector3(1.8f, -1.5f, 0f);
 		pet.AddComponent<Collider2D>();
@@ -229,8 +235,15 @@ public static partial class Scenes
 		GameObject go = Node(canvas, "tutorial");
 		Tutorial tutorial = go.AddComponent<Tutorial>();
 		go.AddComponent<CanvasGroup>();
-		for (int i = 0; i <= 5; i++) Add<Text>(go, "mes/" + i);
-		foreach (string arrow in new string[] { "aUp", "aLeft", "aRight" }) Add<Image>(go, "mes/" + arrow);
+		// Each hint and arrow is off until its step shows it; the hints' words come from the strings
+		// table (ids 522..526; step 5 is never shown).
+		for (int i = 0; i <= 5; i++)
+		{
+			if (i < 5) Localized(go, "mes/" + i, 522 + i);
+			else Add<Text>(go, "mes/" + i);
+			Node(go, "mes/" + i).SetActive(false);
+		}
+		foreach (string arrow in new string[] { "aUp", "aLeft", "aRight" }) Add<Image>(go, "mes/" + arrow).gameObject.SetActive(false);
 		Clickable(Add<Button>(go, "play_button"), new Rect(0f, 0f, 1f, 1f), tutorial.Tap);
 		go.SetActive(false);
 		// The HUD's pause button, on top of the tutorial's.
@@ -315,6 +328,10 @@ public static partial class Scenes
 		s.infoButton = Add<Button>(go, "info_button").gameObject;
 		s.infoButton.SetActive(false);
 		Add<Button>(go, "pic_button");
+		// The free rune video (Publi pays it while this screen shows): its button and the videos left today.
+		Add<VideoLabel>(go, "video");
+		Add<Button>(go, "video/video_button");
+		Texts(go, "video/video_button/notification/text");
 
 		GameObject label = Node(go, "label");
 		label.AddComponent<CanvasGroup>();

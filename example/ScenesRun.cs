@@ -317,16 +317,21 @@ public static partial class Scenes
 		elemental.frames = Blanks("elemental", 3);
 		elemental.hat = EnemyHat(elemental, out elemental.hatPositions);
 		elemental.ball = PoolEntity<FireBall>("fireball", 4, pool).gameObject;
+		// A level dash draws the enemies in, to kill them as they come near.
+		foreach (Entity enemy in new Entity[] { mummy, gargoyle, succubus, elemental }) enemy.dashMagnetic = true;
 
-		// Pickups.
-		PoolEntity<Box>("box", 2, pool);
-		PoolEntity<Feather>("feather", 2, pool);
-		PoolEntity<PowerUp_Magnetic>("magnet", 2, pool);
-		PoolEntity<PowerUp_Wings>("wing", 2, pool);
-		PoolEntity<PowerUp_Thunder>("thunder", 2, pool);
+		// Pickups: the runes go to the magnet like the souls; the rest only to a dash.
+		PoolEntity<Box>("box", 2, pool).dashMagnetic = true;
+		PoolEntity<Feather>("feather", 2, pool).magnetic = true;
+		PoolEntity<PowerUp_Magnetic>("magnet", 2, pool).dashMagnetic = true;
+		PoolEntity<PowerUp_Wings>("wing", 2, pool).dashMagnetic = true;
+		PoolEntity<PowerUp_Thunder>("thunder", 2, pool).dashMagnetic = true;
 		// These two switch themselves on and off as they are spawned and despawned.
-		PoolEntity<PinataIngame>("pinataingame", 1, pool).gameObject.SetActive(false);
+		PinataIngame pinata = PoolEntity<PinataIngame>("pinataingame", 1, pool);
+		pinata.dashMagnetic = true;
+		pinata.gameObject.SetActive(false);
 		PetBubble bubble = PoolEntity<PetBubble>("petBubble", 1, pool);
+		bubble.dashMagnetic = true;
 		bubble.pet = pet;
 		EngineHost.Child(bubble.gameObject, "pet").AddComponent<SpriteRenderer>();
 		PetBall ball = PoolEntity<PetBall>("petBall", 2, pool);
@@ -336,10 +341,12 @@ public static partial class Scenes
 		foreach (string sweet in new string[] { "pastelin", "pastelin_cookies", "pastelinHalloween" })
 		{
 			Pastelin p = PoolEntity<Pastelin>(sweet, 2, pool);
+			p.magnetic = true;
 			p.gameObject.AddComponent<SpriteRenderer>();
 			p.sprites = Blanks(sweet, 3);
 		}
 		Fireball_Heart heart = PoolEntity<Fireball_Heart>("corazoncito", 2, pool);
+		heart.magnetic = true;
 		heart.parts = Particles(EngineHost.Child(heart.gameObject, "parts"));
 		Puf puf = PoolEntity<Puf>("puf", 3, pool);
 		puf.gameObject.AddComponent<SpriteRenderer>();
@@ -384,6 +391,8 @@ public static partial class Scenes
 		if (tag != null) go.tag = tag;
 		T e = go.AddComponent<T>();
 		e.poolCount = count;
+		// Only the pickups below are pulled by the magnet or the dash.
+		e.magnetic = false;
 		pool.Add(e);
 		return e;
 	}
@@ -395,6 +404,7 @@ public static partial class Scenes
 		s.sprite = Blank(name);
 		s.spriteNavidad = Blank(name + "Navidad");
 		s.souls = souls;
+		s.magnetic = true;
 		return s.gameObject;
 	}
 

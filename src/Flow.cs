@@ -30,9 +30,10 @@ public class Flow : MonoBehaviour {
 	public const float topY = 14f;
 	const float rowTime = 1f;
 	const float rowSpacing = 6f;
-	const float bonusRowTime = 0.5f;
 	const float tutorialSoulsTime = 2f;
 	const float soulGap = 1f;
+	// The bonus level is laid as close as the souls of a streak, so every lane is a line of souls.
+	const float bonusRowTime = rowTime * soulGap / rowSpacing;
 	const int minStreak = 4, maxStreak = 9;
 	const int tutorialStreak = 5;
 	const float streakChance = 0.35f;

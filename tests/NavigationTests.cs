@@ -1,8 +1,26 @@
+using System;
+using System.IO;
 using Xunit;
 
 /// <summary>Moving between the menu screens.</summary>
-public class NavigationTests
+public class NavigationTests : IDisposable
 {
+	readonly string folder;
+
+	public NavigationTests()
+	{
+		// The storage servers keep their data in a folder of this test's own.
+		folder = Path.Combine(Path.GetTempPath(), "navigationtests-" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(folder);
+		Firebase.Database.LocalDatabase.DataFolder = Path.Combine(folder, "firebase");
+		AS_Server.DataFolder = Path.Combine(folder, "accounts");
+	}
+
+	public void Dispose()
+	{
+		if (Directory.Exists(folder)) Directory.Delete(folder, true);
+	}
+
 	[Fact]
 	public void OptionsThenStatisticsThenBackReturnsHomeAndHomeClearsTheStack()
 	{
@@ -15,6 +33,44 @@ public class NavigationTests
 		Assert.False(Play.Showing("StoreGeneral/options"));
 		Play.Do(runner, "press StoreGeneral Back");
 		Assert.True(Play.Showing("StoreGeneral/home"));
+		Assert.Empty(StoreGeneral.instance.previousSection);
+	}
+
+	[Fact]
+	public void EachTabAndBarButtonOpensItsScreenAndBackStepsBackToHome()
+	{
+		Runner runner = Play.ToMenus();
+		Play.Do(runner, "press StoreGeneral/daily Collect");
+		Stats.AddPinata(1, true);
+		// The tabs along the bottom (pinatas, pets, upgrades, boosts), the options and statistics
+		// buttons at the top.
+		string[] taps = { "tap 60 30", "tap 180 30", "tap 300 30", "tap 420 30", "tap 30 770", "tap 450 770" };
+		string[] screens = { "pinata", "meemos", "upgrades", "powerups", "options", "stats" };
+		for (int i = 0; i < taps.Length; i++)
+		{
+			Play.Do(runner, taps[i]);
+			Assert.True(Play.Showing("StoreGeneral/" + screens[i]), screens[i]);
+			Assert.False(Play.Showing("StoreGeneral/home"), screens[i]);
+			Play.Do(runner, "press StoreGeneral/" + screens[i] + " Back");
+			Assert.False(Play.Showing("StoreGeneral/" + screens[i]), screens[i]);
+			Assert.True(Play.Showing("StoreGeneral/home"), screens[i]);
+			Assert.Empty(StoreGeneral.instance.previousSection);
+		}
+
+		// Upgrades, boosts, pets: back steps through them in turn; the device's back key too.
+		Play.Do(runner, "tap 300 30");
+		Play.Do(runner, "tap 420 30");
+		Play.Do(runner, "tap 180 30");
+		Assert.Equal(3, StoreGeneral.instance.previousSection.Count);
+		Play.Do(runner, "press StoreGeneral/meemos Back");
+		Assert.True(Play.Showing("StoreGeneral/powerups"));
+		Play.Do(runner, "back");
+		Assert.True(Play.Showing("StoreGeneral/upgrades"));
+		Assert.False(Play.Showing("StoreGeneral/powerups"));
+		// Home from anywhere clears the way back.
+		Play.Do(runner, "press StoreGeneral GoHome");
+		Assert.True(Play.Showing("StoreGeneral/home"));
+		Assert.False(Play.Showing("StoreGeneral/upgrades"));
 		Assert.Empty(StoreGeneral.instance.previousSection);
 	}
 }
