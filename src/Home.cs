@@ -131,10 +131,15 @@ public class Home : Section {
 	}
 
 	/// <summary>
-	/// The character's rune was tapped: the layer the rune follows takes its next colour.
+	/// The character's rune was tapped: the layer the rune follows takes its next colour, once the
+	/// colours are bought (the Colors product); before that, the tap offers them.
 	/// </summary>
 	public void OnMouseDownCollider(){
 		Audio.instance.Play(Audio.Clips.Rune);
+		if(!Stats.allColors){
+			Purchases.Purchase(Purchases.Products.Colors);
+			return;
+		}
 		ChangeColor(Texturizer.GetRuneLayer(character));
 	}
 

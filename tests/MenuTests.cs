@@ -6,24 +6,8 @@ using Xunit;
 /// <summary>The jobs of the menus (characters, colours, pets, pinatas, upgrades, boosts, missions, the
 /// daily mission and reward, statistics), each played through the example's scenes, and the rules
 /// they rest on.</summary>
-public class MenuTests : IDisposable
+public class MenuTests : GameTest
 {
-	readonly string folder;
-
-	public MenuTests()
-	{
-		// The storage servers keep their data in a folder of this test's own.
-		folder = Path.Combine(Path.GetTempPath(), "menutests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(folder);
-		Firebase.Database.LocalDatabase.DataFolder = Path.Combine(folder, "firebase");
-		AS_Server.DataFolder = Path.Combine(folder, "accounts");
-	}
-
-	public void Dispose()
-	{
-		if (Directory.Exists(folder)) Directory.Delete(folder, true);
-	}
-
 	string Prefs() { return Path.Combine(folder, "player.prefs"); }
 
 	/// <summary>A start into the menus, today's daily reward (500 stars on a first start) collected.</summary>
@@ -107,7 +91,17 @@ public class MenuTests : IDisposable
 		Color picture = tx.chibis[0].texture.GetPixel(10, 10);
 		Color rune = tx.runes[0].texture.GetPixel(10, 10);
 
-		// The home rune sits one unit above the middle of the screen (80 pixels a unit).
+		// The home rune sits one unit above the middle of the screen (80 pixels a unit). The colours
+		// are sold: a tap asks billing for them, which answers unpaid, and nothing changes.
+		Play.Do(runner, "tap 240 480");
+		Play.Do(runner, "frames 5");
+		Assert.Equal(colour, tx.configs.prefs[layer].content);
+		Assert.False(Stats.allColors);
+
+		AndroidInAppPurchaseManager.ApproveForTest(Purchases.GetSku(Purchases.Products.Colors));
+		Play.Do(runner, "tap 240 480");
+		Play.Do(runner, "frames 5");
+		Assert.True(Stats.allColors);
 		Play.Do(runner, "tap 240 480");
 		Assert.Equal(colour + 1, tx.configs.prefs[layer].content);
 		Color newPicture = tx.chibis[0].texture.GetPixel(10, 10);

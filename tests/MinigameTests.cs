@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The start and the loading minigame, through the example's scenes and frame loop.</summary>
-public class MinigameTests
+public class MinigameTests : GameTest
 {
 	static string TextAt(string path) { return EngineHost.Find(path).GetComponent<Text>().text; }
 

@@ -3,24 +3,8 @@ using System.IO;
 using Xunit;
 
 /// <summary>Moving between the menu screens.</summary>
-public class NavigationTests : IDisposable
+public class NavigationTests : GameTest
 {
-	readonly string folder;
-
-	public NavigationTests()
-	{
-		// The storage servers keep their data in a folder of this test's own.
-		folder = Path.Combine(Path.GetTempPath(), "navigationtests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(folder);
-		Firebase.Database.LocalDatabase.DataFolder = Path.Combine(folder, "firebase");
-		AS_Server.DataFolder = Path.Combine(folder, "accounts");
-	}
-
-	public void Dispose()
-	{
-		if (Directory.Exists(folder)) Directory.Delete(folder, true);
-	}
-
 	[Fact]
 	public void OptionsThenStatisticsThenBackReturnsHomeAndHomeClearsTheStack()
 	{

@@ -1,7 +1,7 @@
 using Xunit;
 
 /// <summary>The rules that saved progress rests on: how a pref merges with the cloud copy.</summary>
-public class ProgressRuleTests
+public class ProgressRuleTests : GameTest
 {
 	[Fact]
 	public void APrefMergesWithTheCloudCopyByItsMergeType()

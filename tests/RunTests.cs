@@ -6,19 +6,15 @@ using Xunit;
 
 /// <summary>The run: from the play button through the tutorial, the lanes, the dashes, pickups,
 /// hazards, pets, the bonus level, death, revive, pause and the results, through the example.</summary>
-public class RunTests
+public class RunTests : GameTest
 {
 	const string PlayTap = "tap 240 136";
 	const string PauseTap = "tap 460 780";
 
-	/// <summary>A first start on its own cloud and account folders, in the menus; the tutorial
-	/// marked done unless asked for, and the daily reward collected unless asked to leave it.</summary>
+	/// <summary>A first start in the menus; the tutorial marked done unless asked for, and the
+	/// daily reward collected unless asked to leave it.</summary>
 	static Runner Menus(bool tutorial = false, bool collect = true)
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "runtests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(dir);
-		Firebase.Database.LocalDatabase.DataFolder = dir;
-		AS_Server.DataFolder = dir;
 		Runner runner = Play.ToMenus();
 		if (!tutorial) SaveCentral.SetBool("tutorial", true);
 		if (collect && Play.Showing("StoreGeneral/daily")) Play.Do(runner, "press StoreGeneral/daily Collect");

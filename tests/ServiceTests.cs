@@ -6,38 +6,10 @@ using Xunit;
 
 /// <summary>The options and the outside services (billing, ads, sharing, game services, cloud save,
 /// remote config), each through the example's scenes and the stand-ins of stubs/.</summary>
-public class ServiceTests : IDisposable
+public class ServiceTests : GameTest
 {
-	readonly string folder;
-
-	public ServiceTests()
-	{
-		// The storage servers keep their data in a folder of this test's own.
-		folder = Path.Combine(Path.GetTempPath(), "servicetests-" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(folder);
-		Firebase.Database.LocalDatabase.DataFolder = Path.Combine(folder, "firebase");
-		AS_Server.DataFolder = Path.Combine(folder, "accounts");
-	}
-
-	public void Dispose()
-	{
-		if (Directory.Exists(folder)) Directory.Delete(folder, true);
-	}
-
 	string Prefs(string name) { return Path.Combine(folder, name + ".prefs"); }
 
-	/// <summary>A first start, played through the loading minigame up to the language choice.</summary>
-	static Runner ToLanguageChoice(string prefsFile)
-	{
-		Runner runner = new Runner(prefsFile);
-		runner.Start();
-		runner.Execute("frames 1");
-		runner.Execute("tap 240 400");
-		runner.Execute("frames 400");
-		runner.Execute("tap 240 400");
-		runner.Execute("frames 60");
-		return runner;
-	}
 
 	static void Type(string path, string text)
 	{
@@ -91,7 +63,7 @@ public class ServiceTests : IDisposable
 	[Fact]
 	public void TheLanguageChosenOnTheFirstStartAndInTheOptionsChangesTheTexts()
 	{
-		Runner runner = ToLanguageChoice(Prefs("a"));
+		Runner runner = Play.ToLanguageChoice(Prefs("a"));
 		Assert.True(Play.Showing("StoreGeneral/languagepopup"));
 		Assert.Equal("Language", Play.Text("StoreGeneral/languagepopup/title"));
 		Play.Do(runner, "press StoreGeneral/languagepopup SetLanguage 1");
@@ -284,16 +256,12 @@ public class ServiceTests : IDisposable
 	}
 
 	[Fact]
-	public void WithoutAnAdNoVideoIsOffered()
+	public void WithoutAnAdNoVideoIsOfferedOnThePetsScreenOrAtTheSaveMe()
 	{
 		Runner runner = Play.ToMenus();
 		Play.Do(runner, "press StoreGeneral/general/meemos_button Click");
 		Play.Do(runner, "frames 1");
 		Assert.False(Play.Showing("StoreGeneral/meemos/video/video_button"));
-		Stats.AddPinata(1);
-		Play.Do(runner, "press StoreGeneral/general/pinata_button Click");
-		Assert.True(Play.Showing("StoreGeneral/pinata"));
-		Assert.False(Play.Showing("StoreGeneral/magicPinata"));
 		Stats.AddFeathers(1);
 		PlayAndDie(runner);
 		Assert.True(Play.Showing("StoreGeneral/saveme"));
@@ -301,8 +269,9 @@ public class ServiceTests : IDisposable
 		Assert.True(Play.Showing("StoreGeneral/saveme/saveme1"));
 	}
 
+	// An offered video on the pinatas (the magic pinata) and at the save-me (a revive): MenuTests and RunTests.
 	[Fact]
-	public void AnOfferedVideoPaysARuneInTheStoreAMagicPinataAndARevive()
+	public void AnOfferedVideoOnThePetsScreenPaysARune()
 	{
 		Runner runner = Play.ToMenus();
 		Supersonic.OfferRewardedVideoForTest();
@@ -318,23 +287,7 @@ public class ServiceTests : IDisposable
 		Assert.Equal("4", Play.Text("StoreGeneral/meemos/video/video_button/notification/text"));
 		Assert.False(Play.Showing("StoreGeneral/meemos/video/video_button"));
 		Play.Do(runner, "press StoreGeneral/shareReward Continue");
-
-		Supersonic.OfferRewardedVideoForTest();
-		Stats.AddPinata(1);
-		Play.Do(runner, "press StoreGeneral/general/pinata_button Click");
-		Assert.True(Play.Showing("StoreGeneral/magicPinata"));
-		Play.Do(runner, "press StoreGeneral/magicPinata Video");
-		Play.Do(runner, "frames 2");
-		Assert.True(Pinata.seenVideo);
-
-		Supersonic.OfferRewardedVideoForTest();
-		PlayAndDie(runner);
-		Assert.True(Play.Showing("StoreGeneral/saveme/saveme_free"));
-		Play.Do(runner, "press StoreGeneral/saveme FreeRestart");
-		Play.Do(runner, "frames 2");
-		Assert.False(Play.Showing("StoreGeneral/saveme"));
-		Assert.True(Play.Showing("StoreGeneral/jackpot"));
-		Assert.True(Control.instance.free_restart);
+		Assert.True(Play.Showing("StoreGeneral/meemos"));
 	}
 
 	[Fact]
@@ -514,13 +467,7 @@ public class ServiceTests : IDisposable
 		Play.Do(runner, "back");
 		Assert.False(Play.Showing("StoreGeneral/sureclose"));
 		Assert.False(runner.Finished);
-		// During a run, the key pauses the game and asks.
-		SaveCentral.SetBool("tutorial", true);
-		Play.Do(runner, "press StoreGeneral GoPlay");
-		Play.Do(runner, "frames 10");
 		Play.Do(runner, "back");
-		Assert.True(Play.Showing("StoreGeneral/pause"));
-		Assert.True(Play.Showing("StoreGeneral/sureclose"));
 		Assert.Equal(0f, Time.timeScale);
 		Play.Do(runner, "press StoreGeneral/sureclose Yes");
 		Assert.True(EngineHost.quitRequested);

@@ -12,6 +12,13 @@ public static class Supersonic
 		agent.offeredVideos++;
 	}
 
+	// Test-only: the ad network has nothing to show again. Never called by game or host code.
+	public static void ResetForTest()
+	{
+		agent.offeredVideos = 0;
+		agent.offeredInterstitials = 0;
+	}
+
 	// Test-only: the next interstitial load is filled. Never called by game or host code.
 	public static void OfferInterstitialForTest()
 	{

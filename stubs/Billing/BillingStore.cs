@@ -26,6 +26,16 @@ public static class BillingStore
 	static readonly HashSet<string> owned = new HashSet<string>();
 	static int orders;
 
+	// Test-only: nothing approved and nothing owned. Never called by game or host code.
+	public static void ResetForTest()
+	{
+		lock (gate)
+		{
+			approved.Clear();
+			owned.Clear();
+		}
+	}
+
 	public static IEnumerable<string> Skus { get { return skus; } }
 
 	public static bool IsListed(string sku)

@@ -29,6 +29,13 @@ public class PromoCodeServer
 		codes[code] = rewardId;
 	}
 
+	// Test-only: the table is empty again. Never called by game or host code.
+	public static void ResetForTest()
+	{
+		codes.Clear();
+		used.Clear();
+	}
+
 	public void RedeemPromoCode(string code)
 	{
 		string rewardId;
