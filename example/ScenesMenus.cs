@@ -199,7 +199,7 @@ public static partial class Scenes
 		general.rank = Add<Button>(go, "rank_button");
 		Clickable(general.options, new Rect(0f, 0.92f, 0.15f, 0.08f), general.Options);
 		Clickable(general.rank, new Rect(0.85f, 0.92f, 0.15f, 0.08f), general.Stats);
-		Section.SectionType[] tabs = { Section.SectionType.Pinata, Section.SectionType.Meemos, Section.SectionType.Upgrades, Section.SectionType.Powerups };
+		Section.SectionType[] tabs = { Section.SectionType.Pinata, Section.SectionType.Meemos, Section.SectionType.Upgrades, Section.SectionType.Powerups, Section.SectionType.Store, Section.SectionType.Challenges, Section.SectionType.Social };
 		for (int i = 0; i < tabs.Length; i++)
 		{
 			GameObject tab = Node(go, tabs[i].ToString().ToLowerInvariant() + "_button");
@@ -207,7 +207,7 @@ public static partial class Scenes
 			button.section = tabs[i];
 			Add<Image>(tab, "notification");
 			Add<Text>(tab, "notification/text");
-			Clickable(tab.AddComponent<Button>(), new Rect(0.25f * i, 0f, 0.25f, 0.08f), button.Click);
+			Clickable(tab.AddComponent<Button>(), new Rect((float)i / tabs.Length, 0f, 1f / tabs.Length, 0.08f), button.Click);
 		}
 		go.SetActive(false);
 		return general;

@@ -73,14 +73,6 @@ public static partial class Scenes
 		Node(petPirate, "shine");
 		Add<Button>(petPirate, "pet_button");
 
-		// The menu: the current character's name and picture, the characters button with its badge.
-		GameObject menu = Screen<Menu>("menu");
-		menu.GetComponent<Menu>().registerBack = true;
-		menu.GetComponent<Menu>().avatars = Blanks("character", 9);
-		Texts(menu, "characterName", "characters_button/notification/text");
-		Add<Image>(menu, "character");
-		Add<Image>(menu, "characters_button/notification");
-
 		Screen<NoPetsPopup>("nopets");
 
 		// A bought item or skill: its icon, the message and a shine.
@@ -93,17 +85,6 @@ public static partial class Scenes
 		Add<Image>(getItem, "avatar");
 		Texts(getItem, "description", "description2");
 		Node(getItem, "shine");
-
-		// A reward of stars, runes or pinatas: the amount, its icon and a shine.
-		GameObject genericReward = Screen<GenericRewardPopup>("genericReward");
-		GenericRewardPopup genericRewardPopup = genericReward.GetComponent<GenericRewardPopup>();
-		genericRewardPopup.confetti = true;
-		genericRewardPopup.rune = Blank("rune");
-		genericRewardPopup.pinata = Blank("pinata");
-		genericRewardPopup.star = Blank("star");
-		Texts(genericReward, "prize");
-		Add<Image>(genericReward, "avatar");
-		Node(genericReward, "shine");
 
 		// The store: a scrolled list of rows (video, supporter, follow on Facebook and Twitter, products).
 		GameObject store = Screen<StoreSection>("store");
@@ -137,13 +118,6 @@ public static partial class Scenes
 
 		Screen<SocialSection>("social").GetComponent<SocialSection>().registerBack = true;
 		Screen<SureClose>("sureclose");
-
-		// The spinner.
-		GameObject loading = Screen<Loading>("loading");
-		loading.GetComponent<Loading>().graphic = Add<Image>(loading, "graphic").transform;
-
-		Screen<AskLoginPopup>("asklogin");
-		Screen<CloudSequencePopup>("cloudsequence");
 
 		// The developers' message and its button.
 		GameObject devMessage = Screen<DevMessage>("devMessage");

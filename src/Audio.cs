@@ -38,12 +38,10 @@ public class Audio : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// A clip that repeats until stopped. level is its fade, 0..1, applied to volume.
+	/// A clip that repeats until stopped. level is its fade, 0..1.
 	/// </summary>
 	public class Loop {
 		public Clips clip;
-		public float volume;
-		public float pan;
 		public bool pausable;
 		public bool music;
 		public bool paused;
@@ -57,8 +55,6 @@ public class Audio : MonoBehaviour {
 	/// </summary>
 	public class Shot {
 		public Clips clip;
-		public float volume;
-		public float pan;
 		public bool paused;
 		public float time;
 	}
@@ -83,8 +79,6 @@ public class Audio : MonoBehaviour {
 		}
 		Shot shot = new Shot();
 		shot.clip = _clip;
-		shot.volume = _volume;
-		shot.pan = _pan;
 		shot.time = shotLength;
 		shots.Add(shot);
 	}
@@ -110,8 +104,6 @@ public class Audio : MonoBehaviour {
 		}
 		Loop loop = new Loop();
 		loop.clip = _clip;
-		loop.volume = _volume;
-		loop.pan = _pan;
 		loop.pausable = _pausable;
 		loop.music = _music;
 		loop.fadingIn = _fadeIn;

@@ -25,8 +25,7 @@ public class MenuButton : MonoBehaviour
 	{
 		Audio.instance.Play(Audio.Clips.Button, 1f, 0f);
 		Section section = this.GetSection();
-		// Clicking the button of the section already on screen does nothing, and types with no
-		// mapped section are ignored.
+		// Clicking the button of the section already on screen does nothing.
 		if (section != null && !section.isActiveAndEnabled)
 		{
 			StoreGeneral.instance.currentSection.Hide();
@@ -56,6 +55,15 @@ public class MenuButton : MonoBehaviour
 			break;
 		case Section.SectionType.Powerups:
 			result = StoreGeneral.instance.powerups_C;
+			break;
+		case Section.SectionType.Store:
+			result = StoreGeneral.instance.store_C;
+			break;
+		case Section.SectionType.Challenges:
+			result = StoreGeneral.instance.missions_C;
+			break;
+		case Section.SectionType.Social:
+			result = StoreGeneral.instance.social_C;
 			break;
 		}
 		return result;

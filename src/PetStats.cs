@@ -57,58 +57,22 @@ public static class PetStats
 		KillEnemies = 24
 	}
 
+	/// <summary>
+	/// Pets by name, for the callers that name one; the value is the pet id.
+	/// </summary>
 	public enum PetEnum
 	{
-		Icecream = 0,
 		Sparkle = 1,
-		Penguin = 2,
-		Pika = 3,
-		Frog = 4,
-		BlackCat = 5,
-		BabySeal = 6,
-		NurseBay = 7,
-		Chocolate = 8,
-		Pirate = 9,
-		Polar = 10,
-		Owl = 11,
 		Dragon = 12,
-		Pumpkin = 13,
-		Catbunny = 14,
-		Pajama = 15,
-		Xmastree = 16,
-		Reindeer = 17,
 		Cow = 18,
-		Naishys = 19,
-		Dsimphony = 20,
 		Tiger = 21,
 		Dino = 22,
 		Gift = 23,
-		Goat = 24,
-		Raccoon = 25,
-		Sheep = 26,
-		Sleepy = 27,
-		SquidPig = 28,
 		Teddy = 29,
-		Star = 30,
 		Hop = 31,
-		Bee = 32,
-		Nova = 33,
-		Rugnor = 34,
 		Fan = 35,
 		Bird = 36,
-		Ghost = 37,
-		Vanilla = 38,
-		Whale = 39,
-		Bot = 40,
-		Chicken = 41,
-		Zombie = 42,
-		Mummy = 43,
-		Rudolf = 44,
-		Heart = 45,
-		Clover = 46,
-		Note = 47,
-		Crown = 48,
-		Mirror = 49
+		Clover = 46
 	}
 
 	public struct PetReward
@@ -143,12 +107,6 @@ public static class PetStats
 	public static int announcePet = -1;
 
 	public static bool announcePetNew = false;
-
-	/// <summary>
-	/// Earliest time (NowSeconds) at which an owned pet has a reward ready, as worked out by the
-	/// last CheckNotification; -1 when no pet is waiting.
-	/// </summary>
-	public static int notificationTime = -1;
 
 	private static PrefIntArray m_owned;
 
@@ -624,25 +582,11 @@ public static class PetStats
 	}
 
 	/// <summary>
-	/// Works out when the next reward of an owned pet will be ready (notificationTime), for the one
-	/// local notification that tells the player.
+	/// The local notification of the next pet reward. No notification service runs in this build
+	/// (NotifSS), so there is nothing to schedule.
 	/// </summary>
 	public static void CheckNotification()
 	{
-		int next = -1;
-		for (int i = 0; i < PetStats.petNum; i++)
-		{
-			int time = PetStats.GetRewardTime(i);
-			if (PetStats.PetAvailable(i) && time > 0 && !PetStats.CollectAvailable(i))
-			{
-				int ready = PetStats.GetPetTime(i) + time;
-				if (next == -1 || ready < next)
-				{
-					next = ready;
-				}
-			}
-		}
-		PetStats.notificationTime = next;
 	}
 
 	/// <summary>

@@ -76,11 +76,6 @@ public class PrefBool : Pref
 		}
 	}
 
-	public override string ToSaveString()
-	{
-		return this.key + "\n" + ((!this.content) ? 0 : 1) + "\n";
-	}
-
 	/// <summary>
 	/// The server sends a bool; a number (non-zero is true) or the text "true"/"1" is read the same
 	/// way. Unlock-like merges keep true from either side, Lower keeps true only when both agree.
@@ -127,11 +122,5 @@ public class PrefBool : Pref
 		// Uploaded again only when the merged result differs from what the server sent.
 		this.SetDirty(flag != this.content, false);
 		return 2;
-	}
-
-	public override void Erase()
-	{
-		this.m_content = this.defaultContent;
-		base.Erase();
 	}
 }

@@ -18,11 +18,6 @@ public class Product {
 	public bool initialized;
 	public string price;		// localized, with currency
 	public string priceNC;		// number only, no currency
-	public string currency;
-	public string micros;
-
-	// A deferred purchase (waiting for approval) is pending and grants nothing yet.
-	public bool pending;
 
 	List<ProductLabel> subscribers = new List<ProductLabel>();
 
@@ -87,8 +82,6 @@ public class Product {
 	public void Feed(string _price, bool _owned, string _currency, string _micros, string _localizedPrice){
 		priceNC = _price;
 		price = _localizedPrice;
-		currency = _currency;
-		micros = _micros;
 		initialized = true;
 
 		if(_owned && !purchased.content) Purchase();
@@ -98,13 +91,11 @@ public class Product {
 	public void FeedIOS(string _localizedPrice, string _currency, string _price){
 		price = _localizedPrice;
 		priceNC = _price;
-		currency = _currency;
 		initialized = true;
 		Refresh();
 	}
 
 	public void Purchase(){
-		pending = false;
 		purchased.SetValue(true, false);
 		Grant();
 		Refresh();
@@ -115,8 +106,10 @@ public class Product {
 		Refresh();
 	}
 
+	/// <summary>
+	/// A deferred purchase (waiting for approval) grants nothing yet.
+	/// </summary>
 	public void Delay(){
-		pending = true;
 		Refresh();
 	}
 

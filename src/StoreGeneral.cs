@@ -366,14 +366,6 @@ public class StoreGeneral : MonoBehaviour {
 		}
 	}
 
-	public Menu m_menu;
-	public Menu menu_C {
-		get{
-			if(m_menu == null) m_menu = Create<Menu>("menu");
-			return m_menu;
-		}
-	}
-
 	public WelcomePopup m_welcome;
 	public WelcomePopup welcome_C {
 		get{
@@ -395,14 +387,6 @@ public class StoreGeneral : MonoBehaviour {
 		get{
 			if(m_getItem == null) m_getItem = Create<GetItemPopup>("getItem");
 			return m_getItem;
-		}
-	}
-
-	public GenericRewardPopup m_genericReward;
-	public GenericRewardPopup genericReward_C {
-		get{
-			if(m_genericReward == null) m_genericReward = Create<GenericRewardPopup>("genericReward");
-			return m_genericReward;
 		}
 	}
 
@@ -435,30 +419,6 @@ public class StoreGeneral : MonoBehaviour {
 		get{
 			if(m_sureclose == null) m_sureclose = Create<SureClose>("sureclose");
 			return m_sureclose;
-		}
-	}
-
-	public Loading m_loading;
-	public Loading loading_C {
-		get{
-			if(m_loading == null) m_loading = Create<Loading>("loading");
-			return m_loading;
-		}
-	}
-
-	public AskLoginPopup m_asklogin;
-	public AskLoginPopup asklogin_C {
-		get{
-			if(m_asklogin == null) m_asklogin = Create<AskLoginPopup>("asklogin");
-			return m_asklogin;
-		}
-	}
-
-	public CloudSequencePopup m_cloudsequence;
-	public CloudSequencePopup cloudsequence_C {
-		get{
-			if(m_cloudsequence == null) m_cloudsequence = Create<CloudSequencePopup>("cloudsequence");
-			return m_cloudsequence;
 		}
 	}
 

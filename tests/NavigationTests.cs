@@ -26,10 +26,10 @@ public class NavigationTests : GameTest
 		Runner runner = Play.ToMenus();
 		Play.Do(runner, "press StoreGeneral/daily Collect");
 		Stats.AddPinata(1, true);
-		// The tabs along the bottom (pinatas, pets, upgrades, boosts), the options and statistics
-		// buttons at the top.
-		string[] taps = { "tap 60 30", "tap 180 30", "tap 300 30", "tap 420 30", "tap 30 770", "tap 450 770" };
-		string[] screens = { "pinata", "meemos", "upgrades", "powerups", "options", "stats" };
+		// The seven tabs along the bottom (pinatas, pets, upgrades, boosts, store, missions, social),
+		// the options and statistics buttons at the top.
+		string[] taps = { "tap 34 30", "tap 103 30", "tap 171 30", "tap 240 30", "tap 309 30", "tap 377 30", "tap 446 30", "tap 30 770", "tap 450 770" };
+		string[] screens = { "pinata", "meemos", "upgrades", "powerups", "store", "missions", "social", "options", "stats" };
 		for (int i = 0; i < taps.Length; i++)
 		{
 			Play.Do(runner, taps[i]);
@@ -42,9 +42,9 @@ public class NavigationTests : GameTest
 		}
 
 		// Upgrades, boosts, pets: back steps through them in turn; the device's back key too.
-		Play.Do(runner, "tap 300 30");
-		Play.Do(runner, "tap 420 30");
-		Play.Do(runner, "tap 180 30");
+		Play.Do(runner, "tap 171 30");
+		Play.Do(runner, "tap 240 30");
+		Play.Do(runner, "tap 103 30");
 		Assert.Equal(3, StoreGeneral.instance.previousSection.Count);
 		Play.Do(runner, "press StoreGeneral/meemos Back");
 		Assert.True(Play.Showing("StoreGeneral/powerups"));

@@ -3,7 +3,6 @@ namespace VoxelBusters.NativePlugins
 {
 	public enum eShareResult
 	{
-		CLOSED,
-		FAILED
+		CLOSED
 	}
 }

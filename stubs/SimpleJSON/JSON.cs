@@ -1,14 +1,8 @@
 // Stand-in for the SimpleJSON parser: CloudSequencePopup.cs imports the namespace and calls
-// nothing; parsing hands on to System.Text.Json.
-using System.Text.Json.Nodes;
-
+// nothing, so this empty class only makes the namespace exist in the stand-in assembly.
 namespace SimpleJSON
 {
 	public static class JSON
 	{
-		public static JsonNode Parse(string json)
-		{
-			return JsonNode.Parse(json);
-		}
 	}
 }

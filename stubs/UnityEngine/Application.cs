@@ -92,7 +92,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Pointer and buttons as the host sets them (EngineHost.MouseDown/MouseMove/MouseUp/PressButton).
+	/// <summary>Pointer and keys as the host sets them (EngineHost.MouseDown/MouseMove/MouseUp/PressKey).
 	/// A pointer down is "Fire1" for GetButtonDown in the frame it arrives.</summary>
 	public static class Input
 	{
@@ -104,7 +104,6 @@ namespace UnityEngine
 
 		internal static Vector3 mouse;
 		internal static List<PointerEvent> pending = new List<PointerEvent>();
-		internal static HashSet<string> pendingButtons = new HashSet<string>();
 		internal static List<PointerEvent> frameEvents = new List<PointerEvent>();
 		internal static HashSet<string> buttonsDown = new HashSet<string>();
 		internal static HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
@@ -118,7 +117,6 @@ namespace UnityEngine
 		{
 			mouse = Vector3.zero;
 			pending.Clear();
-			pendingButtons.Clear();
 			frameEvents.Clear();
 			buttonsDown.Clear();
 			pendingKeys.Clear();
@@ -150,8 +148,7 @@ namespace UnityEngine
 		{
 			frameEvents = new List<PointerEvent>(pending);
 			pending.Clear();
-			buttonsDown = new HashSet<string>(pendingButtons);
-			pendingButtons.Clear();
+			buttonsDown = new HashSet<string>();
 			keysDown = new HashSet<KeyCode>(pendingKeys);
 			pendingKeys.Clear();
 			foreach (PointerEvent e in frameEvents)
@@ -248,11 +245,6 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-
-		public static void DeleteKey(string key)
-		{
-			if (values.Remove(key)) changed = true;
-		}
 
 		public static void Save()
 		{

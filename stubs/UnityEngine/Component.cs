@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: Component, Behaviour, MonoBehaviour and the yield instructions.
-using System;
 using System.Collections;
 
 namespace UnityEngine

@@ -2,7 +2,6 @@
 //
 // HOST HOOK. Not part of the engine's own API: the example and the tests use it to do what Unity does for a game.
 //   Reset            empty world, time 0, memory prefs, seeded Random, 480x800 screen
-//   SetScreen        screen size in pixels (portrait 480x800 by default)
 //   SetPrefsFile     keep PlayerPrefs in that file (loads what it holds)
 //   RegisterScene    a builder for a scene index (LoadScene and Application.LoadLevelAdditiveAsync call it)
 //   LoadScene        build a scene now (the first one), Awake/OnEnable after the builder is done
@@ -11,7 +10,7 @@
 //   RegisterResource what Resources.Load(path) returns
 //   Step / Frames    run frames (tasks queued to the main thread run at the start of each)
 //   Call             run host code that calls into the game (a button's method) on the main thread
-//   MouseDown/MouseMove/MouseUp/PressButton/PressKey   input for the next frame
+//   MouseDown/MouseMove/MouseUp/PressKey   input for the next frame
 //   SendApplicationMessage / Quit             OnApplicationPause/Focus/Quit to every behaviour
 //   Find / Roots / PathOf                     look objects up from the scene roots
 //   openedUrls, quitRequested, log, errors, reportedScores, reportedProgress, leaderboardShown: what the game did
@@ -69,21 +68,8 @@ namespace UnityEngine
 			Application.versionValue = "1.0";
 		}
 
-		public static void SetScreen(int width, int height)
-		{
-			Screen.widthValue = width;
-			Screen.heightValue = height;
-		}
-
 		public static int screenWidth { get { return Screen.widthValue; } }
 		public static int screenHeight { get { return Screen.heightValue; } }
-
-		/// <summary>What Application.version answers.</summary>
-		public static string version
-		{
-			get { return Application.versionValue; }
-			set { Application.versionValue = value; }
-		}
 
 		/// <summary>PlayerPrefs are kept in this file (loaded now if it exists); null keeps them in memory.</summary>
 		public static void SetPrefsFile(string path) { PlayerPrefs.Open(path); }
@@ -159,8 +145,6 @@ namespace UnityEngine
 		/// engine runs game code: a ContinueWith it makes runs at the start of the next frame.</summary>
 		public static void Call(Action action) { MainThread.Run(action); }
 
-		public static int frameCount { get { return Time.frame; } }
-
 		/// <summary>Pointer down at a screen point (pixels, origin bottom-left): Fire1 and OnMouseDown in the next frame.</summary>
 		public static void MouseDown(float x, float y)
 		{
@@ -175,9 +159,6 @@ namespace UnityEngine
 		{
 			Input.pending.Add(new Input.PointerEvent { down = false, position = Input.mouse });
 		}
-
-		/// <summary>Input.GetButtonDown(name) is true in the next frame.</summary>
-		public static void PressButton(string name) { Input.pendingButtons.Add(name); }
 
 		/// <summary>Input.GetKeyDown(key) is true in the next frame (KeyCode.Escape: the device back key).</summary>
 		public static void PressKey(KeyCode key) { Input.pendingKeys.Add(key); }

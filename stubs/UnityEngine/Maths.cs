@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine: vectors, quaternions, colours, rects, rays, planes, curves and Mathf.
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 
 namespace UnityEngine
@@ -449,26 +448,18 @@ namespace UnityEngine
 		static int ToByte(float f) { return (int)Math.Round(Mathf.Clamp01(f) * 255f); }
 	}
 
-	/// <summary>A key of an AnimationCurve (for the host building curves).</summary>
+	/// <summary>A key of an AnimationCurve.</summary>
 	public struct Keyframe
 	{
 		public float time;
 		public float value;
-
-		public Keyframe(float time, float value) { this.time = time; this.value = value; }
 	}
 
-	/// <summary>Linear between keys, held flat before the first and after the last.</summary>
+	/// <summary>Linear between keys (in time order), held flat before the first and after the last.</summary>
 	[Serializable]
 	public class AnimationCurve
 	{
-		public Keyframe[] keys;
-
-		public AnimationCurve(params Keyframe[] keys)
-		{
-			this.keys = keys ?? new Keyframe[0];
-			Array.Sort(this.keys, (p, q) => p.time.CompareTo(q.time));
-		}
+		public Keyframe[] keys = new Keyframe[0];
 
 		public float Evaluate(float time)
 		{

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: ParticleSystem, keeping its settings and counting live particles (nothing is drawn).
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -35,7 +34,6 @@ namespace UnityEngine
 		public Color startColor { get { return color; } set { color = value; } }
 		public bool loop { get { return looping; } set { looping = value; } }
 		public MainModule main { get { return new MainModule(this); } }
-		internal int particleCount { get { return ages.Count; } }
 
 		public void Emit(int count)
 		{

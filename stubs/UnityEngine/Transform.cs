@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: Transform (the object tree and its poses) and RectTransform.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine: UI components (UnityEngine.UI) holding their values; nothing is drawn.
-using System;
 
 namespace UnityEngine.UI
 {
