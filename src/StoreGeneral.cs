@@ -156,10 +156,11 @@ public class StoreGeneral : MonoBehaviour {
 
 	/// <summary>
 	/// Called by a registerBack section as it shows: the screen it covers goes on the stack, unless
-	/// this show is a step back.
+	/// this show is a step back or shows the current screen again. Options and Statistics opened
+	/// over themselves still push, as GeneralSection takes the covered entry off again.
 	/// </summary>
 	public void Shown(Section _section){
-		if(!goingBack && currentSection != null && currentSection != _section){
+		if(!goingBack && currentSection != null && (currentSection != _section || _section is OptionsSection || _section is Statistics)){
 			previousSection.Add(currentSection);
 		}
 		currentSection = _section;

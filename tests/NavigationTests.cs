@@ -18,6 +18,16 @@ public class NavigationTests : GameTest
 		Play.Do(runner, "press StoreGeneral Back");
 		Assert.True(Play.Showing("StoreGeneral/home"));
 		Assert.Empty(StoreGeneral.instance.previousSection);
+
+		// Options or Statistics opened over itself: back still returns home, not the quit dialog.
+		foreach (string[] presses in new string[][] { new[] { "Options", "Options" }, new[] { "Stats", "Stats" }, new[] { "Options", "Stats", "Options" } })
+		{
+			foreach (string press in presses) Play.Do(runner, "press StoreGeneral/general " + press);
+			Play.Do(runner, "back");
+			Assert.True(Play.Showing("StoreGeneral/home"), string.Join(",", presses));
+			Assert.False(Play.Showing("StoreGeneral/sureclose"), string.Join(",", presses));
+			Assert.Empty(StoreGeneral.instance.previousSection);
+		}
 	}
 
 	[Fact]
