@@ -50,6 +50,15 @@ public class Mission
 		return this.progress;
 	}
 
+	/// <summary>
+	/// Takes the stored progress again, as after a cloud merge.
+	/// </summary>
+	public void Reload(int _progress)
+	{
+		this.progress = this.lastProgress = this.visualProgress = _progress;
+		this.completed = (_progress >= this.goal);
+	}
+
 	public Mission MClone()
 	{
 		return (Mission)this.MemberwiseClone();

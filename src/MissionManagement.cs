@@ -159,6 +159,18 @@ public static class MissionManagement
 	}
 
 	/// <summary>
+	/// Reads the missions again from the stored progress, after a cloud merge.
+	/// </summary>
+	public static void Reload()
+	{
+		for (int i = 0; i < MissionManagement.missions.Length; i++)
+		{
+			MissionManagement.missions[i].Reload(MissionManagement.progress.prefs[i].content);
+		}
+		MissionManagement.sessionMissions = MissionManagement.GetCurrent();
+	}
+
+	/// <summary>
 	/// Counts an event of the run being played.
 	/// </summary>
 	public static void MEvent(Session.Events _event, int _value)

@@ -345,6 +345,7 @@ public static class SaveCentral
 
 		Octahedron.Upload(_snapshot);
 		Stats.Reload();
+		MissionManagement.Reload();
 	}
 
 	/// <summary>

@@ -417,6 +417,17 @@ public class ServiceTests : GameTest
 		Runner runner = Play.ToMenus(Prefs("a"));
 		Assert.True(Play.Showing("StoreGeneral/daily"));
 		Play.Do(runner, "press StoreGeneral/daily Collect");
+		// A run that meets the first three missions: 500 m, 100 souls, 10 enemies.
+		SaveCentral.SetBool("tutorial", true);
+		Play.Do(runner, "press StoreGeneral GoPlay");
+		Play.Do(runner, "frames 30");
+		LevelSystem.instance.metros = 600f;
+		Control.instance.total = 120;
+		for (int i = 0; i < 10; i++) MissionManagement.MEvent(Session.Events.KillEnemy, 0);
+		Play.Do(runner, "press Control HitMegaBrick");
+		Play.Do(runner, "frames 90");
+		Assert.Equal(1, MissionManagement.GetLevel());
+		Play.Do(runner, "press StoreGeneral GoHome");
 		int souls = Stats.souls;
 		Assert.True(souls > 0);
 		OpenTheCompanionLink(runner);
@@ -432,6 +443,8 @@ public class ServiceTests : GameTest
 		// Another device of the same player.
 		runner = Play.ToMenus(Prefs("b"));
 		Assert.Equal(souls, Stats.souls);
+		Assert.Equal(1, MissionManagement.GetLevel());
+		Assert.Equal(MissionManagement.GetCurrent(), MissionManagement.sessionMissions);
 		Assert.False(CloudSave.logged);
 		OpenTheCompanionLink(runner);
 		Assert.True(CloudSave.logged);
