@@ -104,13 +104,17 @@ public class StoreGeneral : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The device back key goes back one screen; with nowhere to go back, or during a run, it asks
-	/// before closing. Pressed again, it answers no.
+	/// The timed checks of the remote config and the cloud save. The device back key goes back one
+	/// screen; with nowhere to go back, or during a run, it asks before closing. Pressed again, it
+	/// answers no.
 	/// </summary>
 	void Update(){
 		if(!started){
 			return;
 		}
+		// Both keep their own time: the remote config fetches hourly, the cloud save syncs every 900 s.
+		ServerConfigs.TryConnect();
+		Octahedron.Check();
 		if(Input.GetKeyDown(KeyCode.Escape)){
 			if(m_sureclose != null && m_sureclose.gameObject.activeSelf){
 				sureclose_C.No();

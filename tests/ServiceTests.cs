@@ -433,6 +433,10 @@ public class ServiceTests : GameTest
 		OpenTheCompanionLink(runner);
 		Assert.True(CloudSave.logged);
 		int account = CloudSave.id;
+		// Left running past 900 s, the start uploads again.
+		int uploads = EngineHost.log.FindAll(l => l == "OCTAHEDRON UPLOAD").Count;
+		EngineHost.Frames(901, 1f);
+		Assert.True(EngineHost.log.FindAll(l => l == "OCTAHEDRON UPLOAD").Count > uploads);
 		Play.Do(runner, "quit");
 
 		// The next start uploads what changed.
@@ -455,6 +459,8 @@ public class ServiceTests : GameTest
 	public void TheLinksTheGameReadsComeFromTheRemoteConfigDefaults()
 	{
 		Runner runner = Play.ToMenus();
+		Assert.Contains("Remote data loaded and ready.", EngineHost.log);
+		Assert.True(ServerConfigs.getFirst);
 		// The code's own fallback is fb://page/100000000000001; the defaults it sets say otherwise.
 		Play.Do(runner, "press StoreGeneral/general Options");
 		Play.Do(runner, "press StoreGeneral/options Credits");
