@@ -15,6 +15,7 @@ using UnityEngine;
 ///   down X Y / move X Y / up    a held touch, one frame each
 ///   press PATH METHOD [ARG]     call the public METHOD on a component of the object at PATH (ARG converted)
 ///   back                the device back key (Escape), and a frame
+///   leave / return      the player leaves the app (focus lost, paused) or comes back, and a frame
 ///   screen              the active canvases and sections, and each active Text with its path and text
 ///   quit                OnApplicationQuit to all, prefs saved, the run ends
 /// Blank lines and lines starting with # are skipped. URLs the game opens are printed as "open URL".
@@ -126,6 +127,16 @@ public class Runner
 					break;
 				case "back":
 					EngineHost.PressKey(KeyCode.Escape);
+					EngineHost.Step(FrameTime);
+					break;
+				case "leave":
+					EngineHost.SendApplicationMessage("OnApplicationFocus", false);
+					EngineHost.SendApplicationMessage("OnApplicationPause", true);
+					EngineHost.Step(FrameTime);
+					break;
+				case "return":
+					EngineHost.SendApplicationMessage("OnApplicationPause", false);
+					EngineHost.SendApplicationMessage("OnApplicationFocus", true);
 					EngineHost.Step(FrameTime);
 					break;
 				case "screen":

@@ -48,7 +48,8 @@ public class ServiceTests : GameTest
 		Play.Do(runner, "press StoreGeneral/meemos GoAndShine Hop");
 		Play.Do(runner, "frames 30");
 		Play.Do(runner, "press StoreGeneral/meemos HappyHop");
-		EngineHost.SendApplicationMessage("OnApplicationFocus", false);
+		Play.Do(runner, "leave");
+		Play.Do(runner, "return");
 		Play.Do(runner, "frames 10");
 	}
 
@@ -146,7 +147,8 @@ public class ServiceTests : GameTest
 		Play.Do(runner, "press StoreGeneral/rateme Rate");
 		Assert.Equal("https://play.google.com/store/apps/details?id=com.fendalor.sweetsins", LastUrl);
 		Assert.False(Play.Showing("StoreGeneral/rateme"));
-		EngineHost.SendApplicationMessage("OnApplicationFocus", false);
+		Play.Do(runner, "leave");
+		Play.Do(runner, "return");
 		Assert.True(Stats.alreadyRated);
 		// Later: the popup closes and asks again another time.
 		Play.Do(runner, "press StoreGeneral/options Rate");
@@ -368,16 +370,20 @@ public class ServiceTests : GameTest
 		Play.Do(runner, "press StoreGeneral/meemos Twitter");
 		Play.Do(runner, "frames 1");
 		Assert.Equal("twitter:///user?screen_name=FendaLor", LastUrl);
-		// The player goes to the app and comes back.
-		EngineHost.SendApplicationMessage("OnApplicationFocus", false);
+		// The player goes to the app and comes back: the reward, and no web page after the app's link.
+		Play.Do(runner, "leave");
+		Play.Do(runner, "return");
 		Assert.True(Play.Showing("StoreGeneral/shareReward/stars"));
 		Assert.Equal(souls + 500, Stats.souls);
 		Assert.True(PetStats.PetAvailable((int)PetStats.PetEnum.Bird));
+		Play.Do(runner, "frames 60");
+		Assert.Equal("twitter:///user?screen_name=FendaLor", LastUrl);
 		Play.Do(runner, "press StoreGeneral/shareReward Continue");
 
 		Play.Do(runner, "press StoreGeneral/meemos Facebook");
 		Play.Do(runner, "frames 1");
-		EngineHost.SendApplicationMessage("OnApplicationFocus", false);
+		Play.Do(runner, "leave");
+		Play.Do(runner, "return");
 		Assert.Equal(souls + 1000, Stats.souls);
 		Assert.True(PetStats.PetAvailable((int)PetStats.PetEnum.Fan));
 		Play.Do(runner, "press StoreGeneral/shareReward Continue");
@@ -385,7 +391,8 @@ public class ServiceTests : GameTest
 		// Followed already: nothing more.
 		Play.Do(runner, "press StoreGeneral/meemos Twitter");
 		Play.Do(runner, "frames 1");
-		EngineHost.SendApplicationMessage("OnApplicationFocus", false);
+		Play.Do(runner, "leave");
+		Play.Do(runner, "return");
 		Assert.Equal(souls + 1000, Stats.souls);
 		Assert.False(Play.Showing("StoreGeneral/shareReward"));
 	}
