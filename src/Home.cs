@@ -150,7 +150,7 @@ public class Home : Section {
 	/// A layer (0..2) of the character on show takes the next of its colours: the choice is saved
 	/// and the picture and the rune are drawn again.
 	/// </summary>
-	public void ChangeColor(int _layer){
+	void ChangeColor(int _layer){
 		int next = (Texturizer.instance.configs.prefs[character * 3 + _layer].content + 1) % colorsPerLayer;
 		Texturizer.instance.SetConfig(character, _layer, next);
 		Texturizer.instance.DoMain(character, true);

@@ -15,8 +15,8 @@ public class Pref
 		Local,
 		Lower,
 		SpecialUnlock,
-		Server
-		, Highest
+		Server,
+		Highest
 	}
 
 	public string key;

@@ -77,40 +77,19 @@ public class PrefBool : Pref
 	}
 
 	/// <summary>
-	/// The server sends a bool; a number (non-zero is true) or the text "true"/"1" is read the same
-	/// way. Unlock-like merges keep true from either side, Lower keeps true only when both agree.
+	/// The server sends a bool. Greater keeps true from either side; Local takes the server's only
+	/// when nothing is stored here.
 	/// </summary>
 	public override int Merge(object _value, bool _override = false)
 	{
-		bool flag;
-		if (_value is bool)
-		{
-			flag = (bool)_value;
-		}
-		else if (_value is long)
-		{
-			flag = ((long)_value != 0L);
-		}
-		else if (_value is int)
-		{
-			flag = ((int)_value != 0);
-		}
-		else
-		{
-			string text = _value.ToString().ToLowerInvariant();
-			flag = (text == "true" || text == "1");
-		}
-		if (_override || this.merge == Pref.MergeType.Server)
+		bool flag = (bool)_value;
+		if (_override)
 		{
 			this.SetValue(flag, true);
 		}
-		else if (this.merge == Pref.MergeType.Greater || this.merge == Pref.MergeType.SpecialUnlock || this.merge == Pref.MergeType.Highest || this.merge == Pref.MergeType.Incremental)
+		else if (this.merge == Pref.MergeType.Greater)
 		{
 			this.SetValue(this.content || flag, true);
-		}
-		else if (this.merge == Pref.MergeType.Lower)
-		{
-			this.SetValue(this.content && flag, true);
 		}
 		else if (this.merge == Pref.MergeType.Local)
 		{

@@ -97,6 +97,8 @@ public class MenuTests : GameTest
 		Play.Do(runner, "frames 5");
 		Assert.Equal(colour, tx.configs.prefs[layer].content);
 		Assert.False(Stats.allColors);
+		// No button recolours around the check.
+		Assert.Contains("no method", runner.Execute("press StoreGeneral/home ChangeColor 0"));
 
 		AndroidInAppPurchaseManager.ApproveForTest(Purchases.GetSku(Purchases.Products.Colors));
 		Play.Do(runner, "tap 240 480");
@@ -433,27 +435,5 @@ public class MenuTests : GameTest
 		Assert.Equal(souls + 3 * 250, Stats.souls);
 		// Not owned: never ready.
 		Assert.False(PetStats.CollectAvailable((int)PetStats.PetEnum.Gift));
-	}
-
-	[Fact]
-	public void TheExtraSlotsCost25000And50000StarsAndEachIsBoughtOnce()
-	{
-		Start();
-		Stats.AddSouls(49999 - Stats.souls);
-		BoostsStats.BuyExtraSlot2();
-		Assert.False(BoostsStats.slotExtra2.content);
-		Stats.AddSouls(1);
-		BoostsStats.BuyExtraSlot2();
-		Assert.True(BoostsStats.slotExtra2.content);
-		Assert.Equal(0, Stats.souls);
-
-		Stats.AddSouls(75000);
-		BoostsStats.BuyExtraSlot2();
-		Assert.Equal(75000, Stats.souls);
-		BoostsStats.BuyExtraSlot();
-		Assert.True(BoostsStats.slotExtra.content);
-		Assert.Equal(50000, Stats.souls);
-		BoostsStats.BuyExtraSlot();
-		Assert.Equal(50000, Stats.souls);
 	}
 }

@@ -36,5 +36,12 @@ public class ProgressRuleTests : GameTest
 		counter.SetValue(counter.content + 3);
 		counter.Merge(57L);
 		Assert.Equal(60, counter.content);
+
+		// An unlock stays unlocked whichever side has it.
+		PrefBool unlock = new PrefBool("t_unlock", Pref.MergeType.Greater, false);
+		unlock.Merge(true);
+		Assert.True(unlock.content);
+		unlock.Merge(false);
+		Assert.True(unlock.content);
 	}
 }
