@@ -21,12 +21,13 @@ public class ServiceTests : GameTest
 	static System.Collections.Generic.List<VoxelBusters.NativePlugins.ShareSheet> Sheets { get { return VoxelBusters.NativePlugins.NPBinding.Sharing.shown; } }
 
 	/// <summary>A run ended at once: the tutorial marked done (to skip it), play, a hard hit, and the
-	/// save-me wait.</summary>
-	static void PlayAndDie(Runner runner, int frames = 30)
+	/// save-me wait; what the run did, if given, set just before the hit.</summary>
+	static void PlayAndDie(Runner runner, int frames = 30, Action during = null)
 	{
 		SaveCentral.SetBool("tutorial", true);
 		Play.Do(runner, "press StoreGeneral GoPlay");
 		Play.Do(runner, "frames " + frames);
+		if (during != null) during();
 		Play.Do(runner, "press Control HitMegaBrick");
 		Play.Do(runner, "frames 90");
 	}
@@ -425,14 +426,12 @@ public class ServiceTests : GameTest
 		Assert.True(Play.Showing("StoreGeneral/daily"));
 		Play.Do(runner, "press StoreGeneral/daily Collect");
 		// A run that meets the first three missions: 500 m, 100 souls, 10 enemies.
-		SaveCentral.SetBool("tutorial", true);
-		Play.Do(runner, "press StoreGeneral GoPlay");
-		Play.Do(runner, "frames 30");
-		LevelSystem.instance.metros = 600f;
-		Control.instance.total = 120;
-		for (int i = 0; i < 10; i++) MissionManagement.MEvent(Session.Events.KillEnemy, 0);
-		Play.Do(runner, "press Control HitMegaBrick");
-		Play.Do(runner, "frames 90");
+		PlayAndDie(runner, 30, () =>
+		{
+			LevelSystem.instance.metros = 600f;
+			Control.instance.total = 120;
+			for (int i = 0; i < 10; i++) MissionManagement.MEvent(Session.Events.KillEnemy, 0);
+		});
 		Assert.Equal(1, MissionManagement.GetLevel());
 		Play.Do(runner, "press StoreGeneral GoHome");
 		int souls = Stats.souls;
