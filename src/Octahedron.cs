@@ -1,6 +1,7 @@
 using Firebase;
 using Firebase.Auth;
 using Firebase.Database;
+using Firebase.Extensions;
 using Firebase.Unity.Editor;
 using System;
 using System.Collections;
@@ -62,7 +63,7 @@ public static class Octahedron
     if (Octahedron.logged || Octahedron.logging)
       return;
     Octahedron.logging = true;
-    Octahedron.auth.SignInAnonymouslyAsync().ContinueWith((Action<Task<FirebaseUser>>) (task =>
+    Octahedron.auth.SignInAnonymouslyAsync().ContinueWithOnMainThread((Action<Task<FirebaseUser>>) (task =>
     {
       Octahedron.logging = false;
       if (task.IsCanceled)
@@ -79,7 +80,8 @@ public static class Octahedron
       {
         Octahedron.user = task.Result;
         Octahedron.logged = true;
-        // Runs inside the task continuation, so the first sync starts as soon as sign-in succeeds.
+        // Runs inside the task continuation, on the main thread, so the first sync starts as soon as
+        // sign-in succeeds.
         Octahedron.Check();
         Debug.LogFormat("User signed in successfully: {0} ({1})", (object) Octahedron.user.DisplayName, (object) Octahedron.user.UserId);
       }
@@ -199,7 +201,7 @@ public static class Octahedron
   {
     if (string.IsNullOrEmpty(Octahedron.id.content) || Octahedron.registeredDevice.content)
       return;
-    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("devices").GetValueAsync().ContinueWith((Action<Task<DataSnapshot>>) (task =>
+    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("devices").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
     {
       if (!task.IsCompleted)
         return;
@@ -214,7 +216,7 @@ public static class Octahedron
         return;
       Dictionary<string, object> updates = new Dictionary<string, object>();
       updates["/users/" + Octahedron.id.content + "/devices/" + Identifier.unique] = (object) DateTime.UtcNow.ToString();
-      Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWith((Action<Task>) (task2 =>
+      Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task2 =>
       {
         if (task2.IsFaulted)
           return;
@@ -231,7 +233,7 @@ public static class Octahedron
   {
     if (!string.IsNullOrEmpty(Ranking.id) && Ranking.id.Length > 4)
     {
-      FirebaseDatabase.DefaultInstance.GetReference("references").Child(Ranking.id).GetValueAsync().ContinueWith((Action<Task<DataSnapshot>>) (task =>
+      FirebaseDatabase.DefaultInstance.GetReference("references").Child(Ranking.id).GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
       {
         if (task.IsFaulted)
         {
@@ -264,7 +266,7 @@ public static class Octahedron
     string key = Octahedron.reference.Child("users").Push().Key;
     Dictionary<string, object> updates = new Dictionary<string, object>();
     updates["/references/" + Ranking.id] = (object) key;
-    Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWith((Action<Task>) (task =>
+    Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task =>
     {
       if (task.IsCompleted)
       {
@@ -309,7 +311,7 @@ public static class Octahedron
     // Each pref adds its own path entries under the game node into the same update batch.
     foreach (Pref pref in SaveCentral.prefs.Values)
       pref.UploadReq(updates, "/users/" + Octahedron.id.content + "/sweetsins/");
-    Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWith((Action<Task>) (task =>
+    Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task =>
     {
       if (task.IsFaulted || task.IsCanceled)
       {
@@ -336,7 +338,7 @@ public static class Octahedron
   /// </summary>
   private static void Synchronize()
   {
-    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").Child("saveCountServer").GetValueAsync().ContinueWith((Action<Task<DataSnapshot>>) (task =>
+    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
     {
       if (task.IsCompleted)
       {
@@ -347,7 +349,7 @@ public static class Octahedron
         if (SaveCentral.saveCount.content != num)
         {
           Debug.Log((object) "OCTAHEDRON DIFF");
-          FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").GetValueAsync().ContinueWith((Action<Task<DataSnapshot>>) (task2 =>
+          FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task2 =>
           {
             if (!task2.IsCompleted)
             {
@@ -409,7 +411,7 @@ public static class Octahedron
   {
     if (!Octahedron.hasHappyHop && !PetStats.PetAvailable(31))
     {
-      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("hop").Child("saveCountServer").GetValueAsync().ContinueWith((Action<Task<DataSnapshot>>) (task =>
+      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("hop").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
       {
         if (task.IsCompleted && task.Result.Value != null)
           Octahedron.hasHappyHop = true;
@@ -428,7 +430,7 @@ public static class Octahedron
   {
     if (!Octahedron.hasSymmetry && !PetStats.PetAvailable(49))
     {
-      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("symmetria").Child("saveCountServer").GetValueAsync().ContinueWith((Action<Task<DataSnapshot>>) (task =>
+      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("symmetria").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
       {
         if (task.IsCompleted && task.Result.Value != null)
           Octahedron.hasSymmetry = true;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System;
 using System.Threading.Tasks;
 using Firebase;
+using Firebase.Extensions;
 using Firebase.RemoteConfig;
 
 public static class ServerConfigs {
@@ -114,7 +115,7 @@ public static class ServerConfigs {
 		lastTime = Time.time;
 		
 		Task fetchTask = FirebaseRemoteConfig.FetchAsync(TimeSpan.FromMinutes(minutesInterval));
-		fetchTask.ContinueWith(FetchComplete);
+		fetchTask.ContinueWithOnMainThread(FetchComplete);
 		
 	}
 	

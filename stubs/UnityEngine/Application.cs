@@ -78,11 +78,11 @@ namespace UnityEngine
 			smoothDelta = frame == 1 ? deltaValue : smoothDelta * 0.8f + deltaValue * 0.2f;
 		}
 
-		public static float deltaTime { get { return deltaValue; } }
+		public static float deltaTime { get { MainThread.Check("get_deltaTime"); return deltaValue; } }
 		public static float unscaledDeltaTime { get { return unscaledDelta; } }
 		public static float smoothDeltaTime { get { return smoothDelta; } }
-		public static float time { get { return timeValue; } }
-		public static float realtimeSinceStartup { get { return realtime; } }
+		public static float time { get { MainThread.Check("get_time"); return timeValue; } }
+		public static float realtimeSinceStartup { get { MainThread.Check("get_realtimeSinceStartup"); return realtime; } }
 		public static float timeSinceLevelLoad { get { return timeValue - levelLoadTime; } }
 
 		public static float timeScale
@@ -222,6 +222,7 @@ namespace UnityEngine
 
 		public static int GetInt(string key, int defaultValue)
 		{
+			MainThread.Check("PlayerPrefs");
 			object v;
 			return values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
 		}
@@ -230,6 +231,7 @@ namespace UnityEngine
 
 		public static float GetFloat(string key, float defaultValue)
 		{
+			MainThread.Check("PlayerPrefs");
 			object v;
 			return values.TryGetValue(key, out v) && v is float ? (float)v : defaultValue;
 		}
@@ -238,13 +240,14 @@ namespace UnityEngine
 
 		public static string GetString(string key, string defaultValue)
 		{
+			MainThread.Check("PlayerPrefs");
 			object v;
 			return values.TryGetValue(key, out v) && v is string ? (string)v : defaultValue;
 		}
 
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
+		public static bool HasKey(string key) { MainThread.Check("PlayerPrefs"); return values.ContainsKey(key); }
 
 		public static void Save()
 		{
@@ -264,6 +267,7 @@ namespace UnityEngine
 
 		static void Set(string key, object value)
 		{
+			MainThread.Check("PlayerPrefs");
 			values[key] = value;
 			changed = true;
 		}

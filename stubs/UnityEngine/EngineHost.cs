@@ -142,7 +142,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Runs host code that calls into the game (a button's method) on the main thread, as the
-		/// engine runs game code: a ContinueWith it makes runs at the start of the next frame.</summary>
+		/// engine runs game code.</summary>
 		public static void Call(Action action) { MainThread.Run(action); }
 
 		/// <summary>Pointer down at a screen point (pixels, origin bottom-left): Fire1 and OnMouseDown in the next frame.</summary>

@@ -20,6 +20,7 @@ namespace UnityEngine
 
 		internal GameObject(string name, Transform parent, bool asset)
 		{
+			MainThread.Check("GameObject");
 			this.name = name;
 			this.asset = asset;
 			transformRef = new Transform();

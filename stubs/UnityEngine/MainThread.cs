@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: the main thread. Game code (frames, scene builds, host calls into the game)
-// runs inside a task on this TaskScheduler, so a ContinueWith without a scheduler is queued here rather than
-// to the thread pool; queued tasks run on the main thread at the start of the next frame.
+// runs on the host's thread, as under the engine: a ContinueWith without a scheduler runs on the thread pool,
+// where the engine's main-thread API throws (Check). Tasks queued to this TaskScheduler (Firebase's
+// ContinueWithOnMainThread) run on the main thread at the start of the next frame.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -14,19 +15,19 @@ namespace UnityEngine
 		readonly Queue<Task> queue = new Queue<Task>();
 		Thread thread;
 
-		/// <summary>Runs the game code inline as a task on this scheduler (at once when already on it);
-		/// an exception it throws is thrown on.</summary>
+		/// <summary>Runs the game code on the calling thread, which is the main thread from then on; an
+		/// exception it throws is thrown on.</summary>
 		internal static void Run(Action action)
 		{
-			if (TaskScheduler.Current == scheduler)
-			{
-				action();
-				return;
-			}
 			scheduler.thread = Thread.CurrentThread;
-			Task task = new Task(action);
-			task.RunSynchronously(scheduler);
-			task.GetAwaiter().GetResult();
+			action();
+		}
+
+		/// <summary>What the engine does when its API is called off the main thread: it throws.</summary>
+		internal static void Check(string api)
+		{
+			if (scheduler.thread != null && Thread.CurrentThread != scheduler.thread)
+				throw new InvalidOperationException(api + " can only be called from the main thread.");
 		}
 
 		/// <summary>Runs the tasks queued before this call (those they queue wait for the next frame).</summary>
@@ -44,6 +45,7 @@ namespace UnityEngine
 
 		internal static void Clear()
 		{
+			scheduler.thread = Thread.CurrentThread;
 			lock (scheduler.queue) scheduler.queue.Clear();
 		}
 
