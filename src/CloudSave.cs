@@ -30,6 +30,8 @@ public static class CloudSave
 
     public static bool processing = false;
 
+    static AS_CoroutineCaller watchdog;
+
     #endregion
 
 
@@ -149,7 +151,9 @@ public static class CloudSave
             }
             ));
 
+        AS_Methods.Destroy(watchdog);
         AS_CoroutineCaller bVital = AS_CoroutineCaller.Create();
+        watchdog = bVital;
         bVital.StartCoroutine(DeadTrigger(bVital));
     }
 
@@ -304,6 +308,7 @@ public static class CloudSave
                 }
             }
             lastTime = Time.time;
+            SetProcessing(false, true);
         } 
     }
     #endregion

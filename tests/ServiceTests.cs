@@ -438,6 +438,7 @@ public class ServiceTests : GameTest
 		Assert.True(souls > 0);
 		OpenTheCompanionLink(runner);
 		Assert.True(CloudSave.logged);
+		Assert.False(CloudSave.processing);
 		int account = CloudSave.id;
 		// Left running past 900 s, the start uploads again.
 		int uploads = EngineHost.log.FindAll(l => l == "OCTAHEDRON UPLOAD").Count;
