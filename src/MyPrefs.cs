@@ -120,7 +120,8 @@ public class PrefIntIncrementalUniqueList : Pref
 		}
 		if (!flag)
 		{
-			this.deferred = _deferred;
+			// Marked deferred so Save writes the list, now or on the next Save.
+			this.deferred = true;
 			PrefInt prefInt = new PrefInt(this.key + this.m_prefs.Count, Pref.MergeType.Greater, 0, false);
 			prefInt.SetValue(_content, true);
 			this.m_prefs.Add(prefInt);
@@ -135,9 +136,15 @@ public class PrefIntIncrementalUniqueList : Pref
 
 	public void RemoveAt(int _index, bool _deferred)
 	{
-		// Later entries shift down in the list, but their keys keep their old index suffix.
+		// Later entries shift down in the list and take the key of their new index.
 		this.m_prefs.RemoveAt(_index);
-		this.deferred = _deferred;
+		for (int i = _index; i < this.m_prefs.Count; i++)
+		{
+			PrefInt prefInt = new PrefInt(this.key + i.ToString(), Pref.MergeType.Greater, 0, false);
+			prefInt.SetValue(this.m_prefs[i].content, true);
+			this.m_prefs[i] = prefInt;
+		}
+		this.deferred = true;
 		if (!_deferred)
 		{
 			this.Save();
@@ -188,6 +195,7 @@ public class PrefIntIncrementalUniqueList : Pref
 				}
 				if (!flag)
 				{
+					this.deferred = true;
 					PrefInt prefInt = new PrefInt(this.key + this.m_prefs.Count, Pref.MergeType.Greater, 0, false);
 					prefInt.SetValue(num3, true);
 					this.m_prefs.Add(prefInt);
@@ -213,6 +221,7 @@ public class PrefIntIncrementalUniqueList : Pref
 			this.prefs[i].Erase();
 		}
 		this.m_prefs.Clear();
+		this.deferred = true;
 		this.Save();
 		this.SetDirty(true, false);
 	}

@@ -44,4 +44,18 @@ public class ProgressRuleTests : GameTest
 		unlock.Merge(false);
 		Assert.True(unlock.content);
 	}
+
+	[Fact]
+	public void AStoredListKeepsWhatIsAddedAndRemovedForTheNextStart()
+	{
+		new Runner();
+		PrefIntIncrementalUniqueList list = new PrefIntIncrementalUniqueList("t_list", Pref.MergeType.Greater);
+		list.AddUnique(4, false);
+		list.AddUnique(5, false);
+		list.AddUnique(6, false);
+		list.Remove(4);
+		list.AddUnique(7, false);
+		PrefIntIncrementalUniqueList read = new PrefIntIncrementalUniqueList("t_list", Pref.MergeType.Greater);
+		Assert.Equal(new[] { 5, 6, 7 }, read.prefs.ConvertAll(p => p.content));
+	}
 }
