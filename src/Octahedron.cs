@@ -36,6 +36,7 @@ public static class Octahedron
   private static bool logged;
   private static bool logging;
   private static DataSnapshot delayedResult;
+  private static AS_CoroutineCaller watchdog;
   public static bool enabledS = true;
   public static bool hasSymmetry;
   public static bool hasHappyHop;
@@ -126,7 +127,7 @@ public static class Octahedron
 
   /// <summary>
   /// Watchdog: if a run is still processing after 10 seconds it is ended as a failure, so a hung
-  /// request can't block every later check.
+  /// request can't block every later check. A new run removes the watchdog of the one before.
   /// </summary>
   public static IEnumerator DeadTrigger(AS_CoroutineCaller _caller)
   {
@@ -162,7 +163,9 @@ public static class Octahedron
     if (!Octahedron.logging && Octahedron.logged && (!Octahedron.processing && (force || (double) Time.time - (double) Octahedron.lastTime >= 900.0)) && Application.internetReachability != NetworkReachability.NotReachable)
     {
       Octahedron.SetProcessing(true, false);
+      AS_Methods.Destroy(Octahedron.watchdog);
       AS_CoroutineCaller obj = AS_CoroutineCaller.Create();
+      Octahedron.watchdog = obj;
       obj.StartCoroutine(Octahedron.DeadTrigger(obj));
       if (Octahedron.CheckIDs(force))
         Octahedron.Synchronize();
@@ -203,7 +206,7 @@ public static class Octahedron
       return;
     FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("devices").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
     {
-      if (!task.IsCompleted)
+      if (!task.IsCompleted || task.IsFaulted || task.IsCanceled)
         return;
       bool flag = false;
       DataSnapshot result = task.Result;
@@ -268,14 +271,10 @@ public static class Octahedron
     updates["/references/" + Ranking.id] = (object) key;
     Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task =>
     {
-      if (task.IsCompleted)
+      if (task.IsCompleted && !task.IsFaulted)
       {
-        if (!task.IsFaulted)
-        {
-          Octahedron.gc_id.SetValue(Ranking.id, false);
-          Octahedron.id.SetValue(key, false);
-        }
-        // Synchronize runs even when the write faulted, using whatever id is stored.
+        Octahedron.gc_id.SetValue(Ranking.id, false);
+        Octahedron.id.SetValue(key, false);
         Octahedron.Synchronize();
         Octahedron.CheckDevice();
       }
@@ -323,13 +322,15 @@ public static class Octahedron
         Octahedron.SetProcessing(false, true);
         SaveCentral.EndedUpload(task.IsCompleted);
       }
+      // The rewind comes after the run has ended, which stamps lastTime itself.
+      if (flag)
+        Octahedron.lastTime = Time.time - 900f;
     }));
     // These resets run right after the upload is started, without waiting for it to finish.
     if (!flag)
       return;
     Octahedron.id.SetValue((string) null, false);
     Octahedron.gc_id.SetValue((string) null, false);
-    Octahedron.lastTime = Time.time - 900f;
   }
 
   /// <summary>
@@ -340,7 +341,7 @@ public static class Octahedron
   {
     FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
     {
-      if (task.IsCompleted)
+      if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled)
       {
         // -1 when the server has no counter, so a new account always takes the merge path.
         int num = -1;
@@ -351,7 +352,7 @@ public static class Octahedron
           Debug.Log((object) "OCTAHEDRON DIFF");
           FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task2 =>
           {
-            if (!task2.IsCompleted)
+            if (!task2.IsCompleted || task2.IsFaulted || task2.IsCanceled)
             {
               Octahedron.SetProcessing(false, false);
               return;
@@ -413,7 +414,7 @@ public static class Octahedron
     {
       FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("hop").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
       {
-        if (task.IsCompleted && task.Result.Value != null)
+        if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled && task.Result.Value != null)
           Octahedron.hasHappyHop = true;
         Octahedron.CheckSymmetry(_endAction);
       }));
@@ -432,7 +433,7 @@ public static class Octahedron
     {
       FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("symmetria").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
       {
-        if (task.IsCompleted && task.Result.Value != null)
+        if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled && task.Result.Value != null)
           Octahedron.hasSymmetry = true;
         SaveCentral.CheckUnlocksMerge();
         if (_endAction == null)

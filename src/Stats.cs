@@ -470,8 +470,8 @@ public static class Stats
 		int num = 0;
 		for (int i = 0; i < Stats.unlockedCharacters.prefs.Length; i++)
 		{
-			// Here all sins covers indexes 0 to 6, one fewer than CharacterUnlocked allows.
-			if (Stats.unlockedCharacters.prefs[i].content > 0 || (Stats.allSins && i < 7))
+			// All sins covers indexes 0 to 7, as in CharacterUnlocked.
+			if (Stats.unlockedCharacters.prefs[i].content > 0 || (Stats.allSins && i < 8))
 			{
 				num++;
 			}
