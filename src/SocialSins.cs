@@ -341,6 +341,8 @@ public class SocialSins : MonoBehaviour
 	/// </summary>
 	IEnumerator TakeBaseScreenPetShot(bool _giveRune)
 	{
+		// Stops a recheck left over from an earlier share from firing during this one.
+		rtime = -1;
 		tryingShare = true;
 		takeHiResPet = false;
 		if (_giveRune)
@@ -458,7 +460,7 @@ public class SocialSins : MonoBehaviour
 
 	/// <summary>
 	/// Hides the pause UI and shows the logo only around the screenshot capture, then restores
-	/// them. The method runs only until its first yield, so nothing after a yield would run.
+	/// them once the frame has been captured.
 	/// </summary>
 	static IEnumerator CaptureScreenPause()
 	{
@@ -471,9 +473,9 @@ public class SocialSins : MonoBehaviour
 		Audio.instance.Play(Audio.Clips.Photo, 1f);
 		ShareScreenShotUsingShareSheet2(s);
 		instance.fotofade = fotofadeMax;
+		yield return new WaitForEndOfFrame();
 		StoreGeneral.instance.pause_C.SetInterfaceVisible (true);
 		StoreGeneral.instance.hud.logo.SetActive (false);
-		return null;
 	}
 
 	public Transform ttr;
@@ -589,11 +591,11 @@ public class SocialSins : MonoBehaviour
 	}
 	public void NormalTwitter()
 	{
-		StartCoroutine (OpenTwitterPage ());
+		StartCoroutine (OpenTwitterPageNormal ());
 	}
 	public void NormalFacebook()
 	{
-		StartCoroutine (OpenFacebookPage ());
+		StartCoroutine (OpenFacebookPageNormal ());
 	}
 	IEnumerator OpenFacebookPageNormal()
 	{
@@ -630,7 +632,7 @@ public class SocialSins : MonoBehaviour
 	/// </summary>
 	private void OnApplicationFocus(bool status)
 	{
-		if (status)
+		if (!status)
 		{
 			// Setting this cancels the web fallback in the Open*Page coroutines.
 			leftApp = true;

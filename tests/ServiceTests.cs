@@ -317,6 +317,9 @@ public class ServiceTests : GameTest
 		Play.Do(runner, "press StoreGeneral/hud PauseButton");
 		Play.Do(runner, "press StoreGeneral/pause Share");
 		Assert.Equal(sheets + 3, Sheets.Count);
+		// The pause screen is out of the photo, and back once the frame is taken.
+		Assert.False(Play.Showing("StoreGeneral/pause/quit_button"));
+		Play.Do(runner, "frames 1");
 		Assert.True(Play.Showing("StoreGeneral/pause/quit_button"));
 		Play.Do(runner, "press StoreGeneral/pause Quit");
 
@@ -373,6 +376,9 @@ public class ServiceTests : GameTest
 		Assert.Equal("twitter:///user?screen_name=FendaLor", LastUrl);
 		// The player goes to the app and comes back: the reward, and no web page after the app's link.
 		Play.Do(runner, "leave");
+		Play.Do(runner, "frames 70");
+		Assert.False(Play.Showing("StoreGeneral/shareReward"));
+		Assert.Equal("twitter:///user?screen_name=FendaLor", LastUrl);
 		Play.Do(runner, "return");
 		Assert.True(Play.Showing("StoreGeneral/shareReward/stars"));
 		Assert.Equal(souls + 500, Stats.souls);
@@ -380,6 +386,14 @@ public class ServiceTests : GameTest
 		Play.Do(runner, "frames 60");
 		Assert.Equal("twitter:///user?screen_name=FendaLor", LastUrl);
 		Play.Do(runner, "press StoreGeneral/shareReward Continue");
+		// The credits' link is a plain one: no reward again.
+		Play.Do(runner, "press StoreGeneral/general Options");
+		Play.Do(runner, "press StoreGeneral/options Credits");
+		Play.Do(runner, "press StoreGeneral/credits Twitter");
+		Play.Do(runner, "leave");
+		Play.Do(runner, "return");
+		Assert.False(Play.Showing("StoreGeneral/shareReward"));
+		Play.Do(runner, "press StoreGeneral/general/meemos_button Click");
 
 		Play.Do(runner, "press StoreGeneral/meemos Facebook");
 		Play.Do(runner, "frames 1");

@@ -90,6 +90,9 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
+	/// <summary>Resumes after the frame's LateUpdate (the next frame's, when yielded between frames).</summary>
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+
 	/// <summary>A scene load: progress rises to 0.9 and is held there until the scene is built, then 1 and isDone.</summary>
 	public class AsyncOperation : YieldInstruction
 	{

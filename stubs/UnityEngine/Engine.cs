@@ -189,7 +189,7 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (routine == null) return null;
+			if (routine == null) throw new NullReferenceException("routine is null");
 			if (!owner.gameObjectRef.activeInHierarchy)
 			{
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
@@ -237,7 +237,7 @@ namespace UnityEngine
 					co.waitingOn = y;
 					co.resumeTime = Time.timeValue + ((WaitForSeconds)y).seconds;
 				}
-				else if (y is AsyncOperation || y is Coroutine)
+				else if (y is AsyncOperation || y is Coroutine || y is WaitForEndOfFrame)
 				{
 					co.waitingOn = y;
 				}
@@ -255,6 +255,7 @@ namespace UnityEngine
 			if (co.waitingOn is WaitForSeconds) return Time.timeValue >= co.resumeTime;
 			if (co.waitingOn is AsyncOperation) return ((AsyncOperation)co.waitingOn).isDone;
 			if (co.waitingOn is Coroutine) return ((Coroutine)co.waitingOn).done;
+			if (co.waitingOn is WaitForEndOfFrame) return false;
 			return Time.frame >= co.resumeFrame;
 		}
 
@@ -271,6 +272,15 @@ namespace UnityEngine
 				if (Ready(co)) Advance(co);
 			}
 			coroutines.RemoveAll(c => c.done);
+		}
+
+		/// <summary>The coroutines waiting for the end of the frame go on.</summary>
+		static void RunEndOfFrame()
+		{
+			foreach (Coroutine co in coroutines.ToArray())
+			{
+				if (!co.done && co.waitingOn is WaitForEndOfFrame && !co.owner.destroyed && co.owner.gameObjectRef.activeInHierarchy) Advance(co);
+			}
 		}
 
 		static void StopCoroutines(MonoBehaviour mb)
@@ -500,7 +510,8 @@ namespace UnityEngine
 		// ---------------------------------------------------------------- frame loop
 
 		/// <summary>One frame: tasks queued to the main thread, scene loads, Start, physics and input messages, Update,
-		/// coroutines, LateUpdate, destroys. Called on the main thread (MainThread.Run).</summary>
+		/// coroutines, LateUpdate, coroutines waiting for the end of the frame, destroys. Called on the main thread
+		/// (MainThread.Run).</summary>
 		internal static void Step(float dt)
 		{
 			Time.Advance(dt);
@@ -524,6 +535,7 @@ namespace UnityEngine
 			{
 				if (mb.live && mb.started && !mb.destroyed) Call(mb, "LateUpdate");
 			}
+			RunEndOfFrame();
 			ProcessDestroys();
 			Input.EndFrame();
 			PlayerPrefs.SaveIfChanged();
