@@ -15,6 +15,7 @@ public static partial class Scenes
 	public static void Register()
 	{
 		clickables.Clear();
+		EngineHost.uiRaycast = Hits;
 		EngineHost.RegisterScene(1, BuildScene1);
 		EngineHost.RegisterScene(2, BuildScene2);
 	}
@@ -85,28 +86,49 @@ public static partial class Scenes
 		foreach (string path in paths) Add<Text>(parent, path);
 	}
 
-	/// <summary>Buttons whose click the scene wires to a method (onClick in the engine's editor), with the
-	/// part of the screen they cover (0..1 of width and height).</summary>
-	static List<Tuple<Button, Rect, Action>> clickables = new List<Tuple<Button, Rect, Action>>();
+	/// <summary>Buttons whose click the scene wires to a method (onClick in the engine's editor), and images
+	/// that catch touches, with the part of the screen they cover (0..1 of width and height).</summary>
+	static List<Tuple<Func<Behaviour>, Rect, Action>> clickables = new List<Tuple<Func<Behaviour>, Rect, Action>>();
 
-	static void Clickable(Button button, Rect area, Action onClick)
+	static void Clickable(Behaviour button, Rect area, Action onClick)
 	{
-		clickables.Add(Tuple.Create(button, area, onClick));
+		clickables.Add(Tuple.Create<Func<Behaviour>, Rect, Action>(() => button, area, onClick));
+	}
+
+	/// <summary>A button of a screen the menus make from its prefab, found by its path once made.</summary>
+	static void Clickable(string path, Rect area, Action onClick)
+	{
+		clickables.Add(Tuple.Create<Func<Behaviour>, Rect, Action>(() => EngineHost.Find(path) == null ? null : EngineHost.Find(path).GetComponent<Button>(), area, onClick));
 	}
 
 	/// <summary>A tap released at a screen point clicks the last-made active button that covers it.</summary>
 	public static void Click(float x, float y)
 	{
+		int i = Top(x, y);
+		if (i >= 0) clickables[i].Item3();
+	}
+
+	/// <summary>What the UI raycast hits at a screen point: the last-made active one that covers it.</summary>
+	static List<GameObject> Hits(Vector2 position)
+	{
+		List<GameObject> hits = new List<GameObject>();
+		int i = Top(position.x, position.y);
+		if (i >= 0) hits.Add(clickables[i].Item1().gameObject);
+		return hits;
+	}
+
+	static int Top(float x, float y)
+	{
 		Vector3 point = new Vector3(x / EngineHost.screenWidth, y / EngineHost.screenHeight, 0f);
 		for (int i = clickables.Count - 1; i >= 0; i--)
 		{
-			Button button = clickables[i].Item1;
+			Behaviour button = clickables[i].Item1();
 			if (button != null && button.gameObject.activeInHierarchy && button.enabled && Raycastable(button.transform) && clickables[i].Item2.Contains(point))
 			{
-				clickables[i].Item3();
-				return;
+				return i;
 			}
 		}
+		return -1;
 	}
 
 	/// <summary>False under a CanvasGroup that lets touches through or is not interactable (as the

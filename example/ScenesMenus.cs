@@ -31,7 +31,7 @@ public static partial class Scenes
 
 		store.home = BuildHome(canvas);
 		// The veil under a popup catches the touches meant for the home screen beneath it.
-		Clickable(store.veil.AddComponent<Button>(), new Rect(0f, 0f, 1f, 1f), () => { });
+		Clickable(store.veil.GetComponent<Image>(), new Rect(0f, 0f, 1f, 1f), () => { });
 		store.general = BuildGeneral(canvas);
 		store.hud = BuildHud(canvas);
 		store.tutorial = BuildTutorial(canvas);
@@ -539,9 +539,11 @@ public static partial class Scenes
 		GameObject saveme = Screen<SavemeMenu>("saveme");
 		saveme.GetComponent<SavemeMenu>().veil = true;
 		Add<Button>(saveme, "saveme_free");
+		Clickable("StoreGeneral/saveme/saveme_free", new Rect(0.1f, 0.4f, 0.35f, 0.15f), () => StoreGeneral.instance.saveme_C.FreeRestart());
 		Bar(saveme, "saveme_free/text2");
 		Add<Text>(saveme, "saveme_free/text2");
 		Add<Button>(saveme, "saveme1");
+		Clickable("StoreGeneral/saveme/saveme1", new Rect(0.55f, 0.4f, 0.35f, 0.15f), () => StoreGeneral.instance.saveme_C.PayFeathers());
 		Bar(saveme, "saveme1/price");
 		Add<Text>(saveme, "saveme1/price");
 		Add<Image>(saveme, "total_feather");
@@ -556,6 +558,10 @@ public static partial class Scenes
 			Node(burst, "burst" + i);
 			Add<Button>(burst, "burst" + i + "/button");
 		}
+		// The cheaper tier alone in the middle, or both tiers side by side.
+		Clickable("StoreGeneral/burstpopup/burst0/button", new Rect(0.3f, 0.4f, 0.4f, 0.15f), () => StoreGeneral.instance.burstpopup_C.Burst1());
+		Clickable("StoreGeneral/burstpopup/burst1/button", new Rect(0.1f, 0.4f, 0.35f, 0.15f), () => StoreGeneral.instance.burstpopup_C.Burst1());
+		Clickable("StoreGeneral/burstpopup/burst2/button", new Rect(0.55f, 0.4f, 0.35f, 0.15f), () => StoreGeneral.instance.burstpopup_C.Burst2());
 
 		// The prize wheel after a revive: the prize and its icon (souls, runes, wings, magnet, thunder).
 		GameObject jackpot = Screen<Jackpot>("jackpot");

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Pre-run popup offering a paid distance boost. It auto-continues after 5 seconds or on
-/// Fire1/Fire3.
+/// Fire1/Fire3 away from the offers.
 /// </summary>
 public class BurstPopup : Section {
 
@@ -80,9 +80,11 @@ public class BurstPopup : Section {
 
     public void Update()
     {
-        if (Input.GetButtonDown("Fire1") || Input.GetButtonDown("Fire3"))
+        // A press on an offer is the offer's; a tap anywhere else starts the run, once.
+        if ((Input.GetButtonDown("Fire1") || Input.GetButtonDown("Fire3")) && !PointerOnButton())
         {
             Continue();
+            return;
         }
 
         if(burst0 == null)

@@ -90,7 +90,8 @@ public class SavemeMenu : Section {
     }
 
     public void Update() {
-        if(Input.GetButtonDown("Fire1") || Input.GetButtonDown("Fire3")) {
+        // A tap anywhere but on the buttons decides; a press on a button is the button's.
+        if((Input.GetButtonDown("Fire1") || Input.GetButtonDown("Fire3")) && !PointerOnButton()) {
             //revive
             if(revivePrice < 10)
                 PayFeathers();

@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 /// <summary>
 /// Base for store panels. The flags choose which shared overlays appear and disappear with the
@@ -54,5 +57,18 @@ public class Section : MonoBehaviour
 	public virtual void Back()
 	{
 		StoreGeneral.instance.Back();
+	}
+
+	/// <summary>
+	/// Whether the pointer is on a button: the top UI object under it belongs to one. A press there
+	/// is the button's, not a tap anywhere.
+	/// </summary>
+	protected static bool PointerOnButton()
+	{
+		PointerEventData pointer = new PointerEventData(EventSystem.current);
+		pointer.position = Input.mousePosition;
+		List<RaycastResult> hits = new List<RaycastResult>();
+		EventSystem.current.RaycastAll(pointer, hits);
+		return hits.Count > 0 && hits[0].gameObject.GetComponentInParent<Button>() != null;
 	}
 }

@@ -80,7 +80,8 @@ public class RunTests : GameTest
 		Play.Do(runner, PlayTap);
 		Assert.True(Play.Showing("StoreGeneral/burstpopup"));
 		Assert.False(Control.reallyStarted);
-		Play.Do(runner, "press StoreGeneral/burstpopup Continue");
+		// A tap away from the offer starts the run without it.
+		Play.Do(runner, "tap 240 700");
 
 		Assert.True(Control.reallyStarted);
 		Assert.False(Control.instance.levelDash);
@@ -216,7 +217,8 @@ public class RunTests : GameTest
 		Stats.AddSouls(10000);
 		int souls = Stats.souls;
 		Play.Do(runner, PlayTap);
-		Play.Do(runner, "press StoreGeneral/burstpopup Burst1");
+		// A tap on the offer buys it before the run starts.
+		Play.Do(runner, "tap 240 380");
 		Assert.Equal(souls - 10000, Stats.souls);
 		Assert.True(Control.instance.levelDash);
 		Control.instance.peaceTime = 1000f;
@@ -573,6 +575,21 @@ public class RunTests : GameTest
 		Spawn("brickRotate", 1, 3f);
 		Play.Do(runner, "frames 60");
 		Assert.True(Control.dead);
+	}
+
+	[Fact]
+	public void ATapOnTheVideoButtonRevivesByVideoAndKeepsTheRunes()
+	{
+		Runner runner = QuietRun();
+		Stats.AddFeathers(1);
+		Supersonic.OfferRewardedVideoForTest();
+		Die(runner);
+		Assert.True(Play.Showing("StoreGeneral/saveme/saveme_free"));
+		Assert.True(Play.Showing("StoreGeneral/saveme/saveme1"));
+		Play.Do(runner, "tap 130 380");
+		Play.Do(runner, "frames 5");
+		Assert.True(Control.instance.free_restart);
+		Assert.Equal(1, Stats.feathers);
 	}
 
 	[Fact]

@@ -13,6 +13,7 @@
 //   MouseDown/MouseMove/MouseUp/PressKey   input for the next frame
 //   SendApplicationMessage / Quit             OnApplicationPause/Focus/Quit to every behaviour
 //   Find / Roots / PathOf                     look objects up from the scene roots
+//   uiRaycast        which UI objects cover a screen point (the layout the host knows)
 //   openedUrls, quitRequested, log, errors, reportedScores, reportedProgress, leaderboardShown: what the game did
 using System;
 using System.Collections.Generic;
@@ -41,6 +42,9 @@ namespace UnityEngine
 		public static string localPlayerId = "local-player-1";
 		/// <summary>What Application.internetReachability answers.</summary>
 		public static NetworkReachability reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+		/// <summary>The UI objects that cover a screen point, topmost first (EventSystem.RaycastAll): the
+		/// host knows the layout.</summary>
+		public static Func<Vector2, List<GameObject>> uiRaycast;
 		/// <summary>How fast an additive load's progress rises to 0.9 (per frame); the scene is built the frame after.</summary>
 		public static float loadProgressPerFrame = 0.3f;
 

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine: the event trigger and UnityEvent (UnityEngine.EventSystems, UnityEngine.Events).
+// Stand-in for the Unity engine: the event trigger, the UI raycast and UnityEvent (UnityEngine.EventSystems,
+// UnityEngine.Events).
 using System;
 using System.Collections.Generic;
 
@@ -28,8 +29,32 @@ namespace UnityEngine.EventSystems
 		internal Vector2 deltaValue;
 		internal Vector2 positionValue;
 
+		internal PointerEventData() { }
+
+		public PointerEventData(EventSystem eventSystem) { }
+
 		public Vector2 delta { get { return deltaValue; } }
-		public Vector2 position { get { return positionValue; } }
+		public Vector2 position { get { return positionValue; } set { positionValue = value; } }
+	}
+
+	public struct RaycastResult
+	{
+		public GameObject gameObject { get; set; }
+	}
+
+	/// <summary>The UI raycast: nothing is laid out here, so the host says which UI objects cover a
+	/// screen point (EngineHost.uiRaycast), topmost first.</summary>
+	public class EventSystem
+	{
+		public static EventSystem current { get; } = new EventSystem();
+
+		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
+		{
+			raycastResults.Clear();
+			if (EngineHost.uiRaycast == null) return;
+			foreach (GameObject go in EngineHost.uiRaycast(eventData.position))
+				raycastResults.Add(new RaycastResult { gameObject = go });
+		}
 	}
 
 	public enum EventTriggerType

@@ -77,6 +77,17 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		/// <summary>First T on this object or, going up, on a parent.</summary>
+		public T GetComponentInParent<T>()
+		{
+			for (Transform t = transformRef; t != null; t = t.parent)
+			{
+				T found = t.gameObject.GetComponent<T>();
+				if (found != null) return found;
+			}
+			return default(T);
+		}
+
 		public T[] GetComponents<T>()
 		{
 			List<T> found = new List<T>();
