@@ -157,12 +157,12 @@ public class BrickRotate : Entity {
         }
 
         // Each ball spins on its own, mirrored to match the chain's turning direction.
-        for(int i=0;i<balls+1;i++) {
+        for(int i=0;i<bawls.Count;i++) {
             Transform secz = bawls[i].transform;
-            if(secz.localScale.x != (rotSpeed < 0 ? -1 : 1)) {
-                secz.localScale = new Vector3(rotSpeed < 0 ? -1 : 1, 1, 1);
+            if(Mathf.Sign(secz.localScale.x) != (rotSpeed < 0 ? -1 : 1)) {
+                secz.localScale = new Vector3(-secz.localScale.x, secz.localScale.y, secz.localScale.z);
             }
-            secz.localRotation = Quaternion.Euler(0, 0, secz.localRotation.eulerAngles.z - 300 * _delta * secz.localScale.x);
+            secz.localRotation = Quaternion.Euler(0, 0, secz.localRotation.eulerAngles.z - 300 * _delta * Mathf.Sign(secz.localScale.x));
         }
     }
 

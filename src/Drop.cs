@@ -19,7 +19,7 @@ public class Drop : Entity {
 
         // Destroys the drop once it passes the far edge by the margin; the trail is detached first
         // so it fades out.
-        if((deviation >= 0 && res.x < -1f * (Control.limit + margin)) || (deviation <= 0 && res.x > (Control.limit + margin))) {
+        if((deviation >= 0 && res.x > (Control.limit + margin)) || (deviation <= 0 && res.x < -1f * (Control.limit + margin))) {
             Detach();
             Destroy(gameObject);
         }

@@ -77,15 +77,16 @@ public class Pet : MonoBehaviour
 			pets = new List<Pet>();
 			sindex = 0;
 		}
-		else if (pets.Count >= 3)
-		{
-			Destroy(this.gameObject);
-			return;
-		}
 
 		for (int i = pets.Count - 1; i >= 0; i--)
 		{
 			if (pets[i] == null || pets[i].gameObject == null) pets.RemoveAt(i);
+		}
+
+		if (pets.Count >= 3)
+		{
+			Destroy(this.gameObject);
+			return;
 		}
 
 		// Successive pets get slots 0, 1, -1: the centre, then right, then left.
@@ -116,6 +117,7 @@ public class Pet : MonoBehaviour
 		if (index != 0 && possible.Count == 0)
 		{
 			Destroy(this.gameObject);
+			return;
 		}
 		else if (possible.Count > 0)
 		{

@@ -425,7 +425,7 @@ public class PetSection : Section
             return;
 
         float sp = GetPos(data.position - data.delta).x - GetPos(data.position).x;
-        speed = sp / Time.deltaTime;
+        speed = sp / sep / Time.deltaTime;
     }
 
     /// <summary>
@@ -434,7 +434,7 @@ public class PetSection : Section
     /// </summary>
     public void OnEnable()
     {
-        ShowCode();
+        showCode = ShowCode();
         RefreshCode();
 
         if (labelBackground == null)

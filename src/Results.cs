@@ -83,6 +83,7 @@ public class Results:Section{
 		if(GameCenterManager.IsPlayerAuthenticated && GameCenterManager.IsInitialized){
 			GameCenterManager.IssueLeaderboardChallenge("score1", Localization.GetText(200));
 			StoreGeneral.instance.challenge_C.Show();
+			GameCenterManager.OnGameCenterViewDismissed-=CloseChallenge;
 			GameCenterManager.OnGameCenterViewDismissed+=CloseChallenge;
 			AnalyticsSS.Event("Challenge");
 		}
@@ -272,10 +273,10 @@ public class Results:Section{
 		// barAnimTime counts down from the max, so the first part of the countdown fills the old
 		// level and the rest refills from empty for the new level.
 		if(barAnimTime/barAnimTimeMax>=1-changetimePercent){
-			currentLevelProgress=Mathf.Lerp(preProg,prevLevel==postLevel ? postProg:1f,1f-(barAnimTime-barAnimTimeMax*afterchangetimePercent)/changetimePercent);
+			currentLevelProgress=Mathf.Lerp(preProg,prevLevel==postLevel ? postProg:1f,1f-(barAnimTime-barAnimTimeMax*afterchangetimePercent)/(barAnimTimeMax*changetimePercent));
 		}else{
 			// At the max level the new segment starts from a full bar rather than empty.
-			currentLevelProgress=Mathf.Lerp(postLevel==MissionManagement.maxLevel ? 1f:0f,postProg,1f-((barAnimTime/barAnimTimeMax)/postProg));
+			currentLevelProgress=Mathf.Lerp(postLevel==MissionManagement.maxLevel ? 1f:0f,postProg,1f-((barAnimTime/barAnimTimeMax)/afterchangetimePercent));
 			currentLevel=postLevel;
 		}
 		RectTransform bar=transform.Find("c/c/missions/bar").GetComponent<RectTransform>();

@@ -60,7 +60,7 @@ public class Tutorial : Section {
 		step3_enemy_present = false;
 		step3_megastep = 0;
 		step4_megastep = 0;
-		step4_time = 0f;
+		step4_time = 5f;
 		
 		textTime = 3f;
 		text = true;
@@ -460,7 +460,7 @@ public class Tutorial : Section {
 				
 					if (UnityEngine.Random.value < 0.25f && Flow.instance.change == 0) {
 						int pos2 = UnityEngine.Random.Range (0, 3);
-						while (pos2 == Flow.instance.current && pos2 != pos)
+						while (pos2 == Flow.instance.current || pos2 == pos)
 							pos2 = UnityEngine.Random.Range (0, 3);
 
 						s [pos2] = "brick"; 

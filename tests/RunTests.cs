@@ -99,10 +99,21 @@ public class RunTests : GameTest
 		Runner runner = Menus(tutorial: true);
 		Play.Do(runner, PlayTap);
 		Assert.True(Tutorial.running);
+		// Quit from the pause: the next play starts the tutorial over.
+		Play.Do(runner, "press StoreGeneral/hud PauseButton");
+		Play.Do(runner, "press StoreGeneral/pause Quit");
+		Assert.False(Tutorial.running);
+		Play.Do(runner, "frames 90");
+		Play.Do(runner, "press StoreGeneral GoHome");
+		Play.Do(runner, PlayTap);
+		Assert.True(Tutorial.running);
 		Tutorial tutorial = StoreGeneral.instance.tutorial;
+		Assert.Equal(0, tutorial.step);
 		HashSet<int> hints = new HashSet<int>();
+		float bonusFrom = -1f;
 		for (int i = 0; i < 8000 && Tutorial.running; i++)
 		{
+			if (tutorial.doBonus && bonusFrom < 0f) bonusFrom = Time.time;
 			// A hint read a frame after it came up (its words are set as it starts).
 			string hint = "StoreGeneral/tutorial/mes/" + tutorial.step;
 			bool showing = Play.Showing(hint);
@@ -115,6 +126,8 @@ public class RunTests : GameTest
 		}
 		Assert.False(Tutorial.running);
 		Assert.True(SaveCentral.GetBool("tutorial"));
+		// The bonus lasts its five seconds.
+		Assert.InRange(Time.time - bonusFrom, 5f, 6f);
 
 		// The last hint waits for a tap, which takes the player home with the souls won.
 		for (int i = 0; i < 300 && !(Play.Showing("StoreGeneral/tutorial/mes/4") && !Flow.instance.PortalPresent()); i++) Play.Do(runner, "frames 1");
@@ -572,8 +585,15 @@ public class RunTests : GameTest
 		Assert.True(MissionManagement.currentSession.shieldLost);
 
 		Play.Do(runner, "frames 60");
-		Spawn("brickRotate", 1, 3f);
-		Play.Do(runner, "frames 60");
+		Entity chain = Spawn("brickRotate", 1, 3f);
+		Play.Do(runner, "frames 10");
+		// The chain's balls spin at the size fitted to the screen's shape.
+		for (int i = 0; i < chain.transform.childCount; i++)
+		{
+			Transform ball = chain.transform.GetChild(i);
+			if (ball.gameObject.activeSelf) Assert.Equal(Camera.main.aspect / 0.625f, Mathf.Abs(ball.localScale.x), 3);
+		}
+		Play.Do(runner, "frames 50");
 		Assert.True(Control.dead);
 	}
 
