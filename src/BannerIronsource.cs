@@ -49,7 +49,7 @@ public class BannerIronsource : MonoBehaviour {
 		SupersonicEvents.onInterstitialCloseEvent += InterstitialAdClosedEvent;
 
 		Supersonic.Agent.start();
-		Supersonic.Agent.initRewardedVideo(appKey, Identifier.unique);
+		Supersonic.Agent.initRewardedVideo(appKey, SystemInfo.deviceUniqueIdentifier);
 
 		LoadInterstitial();
 	}
@@ -61,7 +61,7 @@ public class BannerIronsource : MonoBehaviour {
 	public void LoadInterstitial(){
 		if(!Stats.noads && !initing && !loading && Application.internetReachability != NetworkReachability.NotReachable){
 			if(!inited){
-				Supersonic.Agent.initInterstitial(appKey, Identifier.unique);
+				Supersonic.Agent.initInterstitial(appKey, SystemInfo.deviceUniqueIdentifier);
 				initing = true;
 			} else {
 				Supersonic.Agent.loadInterstitial();

@@ -212,13 +212,13 @@ public static class Octahedron
       DataSnapshot result = task.Result;
       foreach (DataSnapshot current in result.Children)
       {
-        if (current.Key == Identifier.unique)
+        if (current.Key == SystemInfo.deviceUniqueIdentifier)
           flag = true;
       }
       if (flag)
         return;
       Dictionary<string, object> updates = new Dictionary<string, object>();
-      updates["/users/" + Octahedron.id.content + "/devices/" + Identifier.unique] = (object) DateTime.UtcNow.ToString();
+      updates["/users/" + Octahedron.id.content + "/devices/" + SystemInfo.deviceUniqueIdentifier] = (object) DateTime.UtcNow.ToString();
       Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task2 =>
       {
         if (task2.IsFaulted)
