@@ -46,8 +46,8 @@ public static class Octahedron
     FirebaseEditorExtensions.SetEditorDatabaseUrl(FirebaseApp.DefaultInstance, "https://YOUR_FIREBASE_PROJECT.firebaseio.com/");
     Octahedron.reference = FirebaseDatabase.DefaultInstance.RootReference;
     Octahedron.auth = FirebaseAuth.DefaultInstance;
-    Octahedron.id = new PrefString("octahedron_firebase_id", Pref.MergeType.Local, (string) null, true);
-    Octahedron.gc_id = new PrefString("octahedron_last_gc_id", Pref.MergeType.Local, (string) null, true);
+    Octahedron.id = new PrefString("octahedron_firebase_id", Pref.MergeType.Local, null, true);
+    Octahedron.gc_id = new PrefString("octahedron_last_gc_id", Pref.MergeType.Local, null, true);
     Octahedron.registeredDevice = new PrefBool("octahedron_registeredDevice", Pref.MergeType.Local, false, true);
     Octahedron.initialized = true;
     if (!Octahedron.logged && !Octahedron.logging)
@@ -69,12 +69,12 @@ public static class Octahedron
       Octahedron.logging = false;
       if (task.IsCanceled)
       {
-        Debug.LogError((object) "SignInAnonymouslyAsync was canceled.");
+        Debug.LogError("SignInAnonymouslyAsync was canceled.");
         Octahedron.isOnError = true;
       }
       else if (task.IsFaulted)
       {
-        Debug.LogError((object) ("SignInAnonymouslyAsync encountered an error: " + task.Exception));
+        Debug.LogError("SignInAnonymouslyAsync encountered an error: " + task.Exception);
         Octahedron.isOnError = true;
       }
       else
@@ -84,7 +84,7 @@ public static class Octahedron
         // Runs inside the task continuation, on the main thread, so the first sync starts as soon as
         // sign-in succeeds.
         Octahedron.Check();
-        Debug.LogFormat("User signed in successfully: {0} ({1})", (object) Octahedron.user.DisplayName, (object) Octahedron.user.UserId);
+        Debug.LogFormat("User signed in successfully: {0} ({1})", Octahedron.user.DisplayName, Octahedron.user.UserId);
       }
     }));
   }
@@ -112,7 +112,7 @@ public static class Octahedron
     if (Octahedron.actionEndTemp == null)
       return;
     Octahedron.actionEndTemp(_success);
-    Octahedron.actionEndTemp = (Action<bool>) null;
+    Octahedron.actionEndTemp = null;
   }
 
   public static void Connected()
@@ -131,7 +131,7 @@ public static class Octahedron
   /// </summary>
   public static IEnumerator DeadTrigger(AS_CoroutineCaller _caller)
   {
-    yield return (object) new WaitForSeconds(10f);
+    yield return new WaitForSeconds(10f);
     if (Octahedron.processing)
       Octahedron.SetProcessing(false, false);
     AS_Methods.Destroy(_caller);
@@ -145,7 +145,7 @@ public static class Octahedron
     if (!Octahedron.enabledS || Octahedron.delayedResult == null)
       return;
     SaveCentral.Merge(Octahedron.delayedResult);
-    Octahedron.delayedResult = (DataSnapshot) null;
+    Octahedron.delayedResult = null;
   }
 
   /// <summary>
@@ -183,10 +183,10 @@ public static class Octahedron
   {
     if (Ranking.id != Octahedron.gc_id.content && !string.IsNullOrEmpty(Ranking.id) && (Ranking.id.Length > 4 && !string.IsNullOrEmpty(Octahedron.gc_id.content)) && Octahedron.gc_id.content.Length > 4)
     {
-      Octahedron.gc_id.SetValue((string) null, false);
-      Octahedron.id.SetValue((string) null, false);
+      Octahedron.gc_id.SetValue(null, false);
+      Octahedron.id.SetValue(null, false);
     }
-    Debug.Log((object) Octahedron.id.content);
+    Debug.Log(Octahedron.id.content);
     Octahedron.CheckDevice();
     // Returning false means MakeID is now resolving the id asynchronously and will call
     // Synchronize itself.
@@ -218,8 +218,8 @@ public static class Octahedron
       if (flag)
         return;
       Dictionary<string, object> updates = new Dictionary<string, object>();
-      updates["/users/" + Octahedron.id.content + "/devices/" + SystemInfo.deviceUniqueIdentifier] = (object) DateTime.UtcNow.ToString();
-      Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task2 =>
+      updates["/users/" + Octahedron.id.content + "/devices/" + SystemInfo.deviceUniqueIdentifier] = DateTime.UtcNow.ToString();
+      Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread((Action<Task>) (task2 =>
       {
         if (task2.IsFaulted)
           return;
@@ -268,8 +268,8 @@ public static class Octahedron
     // Push generates a fresh unique key locally; only the reference entry is written here.
     string key = Octahedron.reference.Child("users").Push().Key;
     Dictionary<string, object> updates = new Dictionary<string, object>();
-    updates["/references/" + Ranking.id] = (object) key;
-    Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task =>
+    updates["/references/" + Ranking.id] = key;
+    Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread((Action<Task>) (task =>
     {
       if (task.IsCompleted && !task.IsFaulted)
       {
@@ -293,24 +293,24 @@ public static class Octahedron
   public static void Upload(DataSnapshot _data = null)
   {
     bool flag = false;
-    Debug.Log((object) "OCTAHEDRON UPLOAD");
+    Debug.Log("OCTAHEDRON UPLOAD");
     Dictionary<string, object> updates = new Dictionary<string, object>();
     if (_data != null)
     {
       if (_data.HasChild("?"))
-        updates["/users/" + Octahedron.id.content + "/sweetsins/?"] = (object) null;
+        updates["/users/" + Octahedron.id.content + "/sweetsins/?"] = null;
       if (_data.HasChild("!"))
-        updates["/users/" + Octahedron.id.content + "/sweetsins/!"] = (object) null;
+        updates["/users/" + Octahedron.id.content + "/sweetsins/!"] = null;
       if (_data.HasChild("@"))
       {
-        updates["/users/" + Octahedron.id.content + "/sweetsins/@"] = (object) null;
+        updates["/users/" + Octahedron.id.content + "/sweetsins/@"] = null;
         flag = true;
       }
     }
     // Each pref adds its own path entries under the game node into the same update batch.
     foreach (Pref pref in SaveCentral.prefs.Values)
       pref.UploadReq(updates, "/users/" + Octahedron.id.content + "/sweetsins/");
-    Octahedron.reference.UpdateChildrenAsync((IDictionary<string, object>) updates).ContinueWithOnMainThread((Action<Task>) (task =>
+    Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread((Action<Task>) (task =>
     {
       if (task.IsFaulted || task.IsCanceled)
       {
@@ -318,7 +318,7 @@ public static class Octahedron
       }
       else
       {
-        Debug.Log((object) "OCTAHEDRON UPLOADED");
+        Debug.Log("OCTAHEDRON UPLOADED");
         Octahedron.SetProcessing(false, true);
         SaveCentral.EndedUpload(task.IsCompleted);
       }
@@ -329,8 +329,8 @@ public static class Octahedron
     // These resets run right after the upload is started, without waiting for it to finish.
     if (!flag)
       return;
-    Octahedron.id.SetValue((string) null, false);
-    Octahedron.gc_id.SetValue((string) null, false);
+    Octahedron.id.SetValue(null, false);
+    Octahedron.gc_id.SetValue(null, false);
   }
 
   /// <summary>
@@ -349,7 +349,7 @@ public static class Octahedron
           num = !(task.Result.Value is long) ? (int) task.Result.Value : (int) (long) task.Result.Value;
         if (SaveCentral.saveCount.content != num)
         {
-          Debug.Log((object) "OCTAHEDRON DIFF");
+          Debug.Log("OCTAHEDRON DIFF");
           FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task2 =>
           {
             if (!task2.IsCompleted || task2.IsFaulted || task2.IsCanceled)
@@ -357,7 +357,7 @@ public static class Octahedron
               Octahedron.SetProcessing(false, false);
               return;
             }
-            Debug.Log((object) "OCTAHEDRON MERGE");
+            Debug.Log("OCTAHEDRON MERGE");
             if (Octahedron.enabledS)
             {
               SaveCentral.Merge(task2.Result);
@@ -372,21 +372,21 @@ public static class Octahedron
         }
         else if (SaveCentral.NeedsUpdate())
         {
-          Debug.Log((object) "OCTAHEDRON ONLY UPDATE");
+          Debug.Log("OCTAHEDRON ONLY UPDATE");
           // Next count is one past the larger of local and server; for example, server 7 and local
           // 5 give 8 for both.
           long num1 = SaveCentral.saveCountServer.content <= SaveCentral.saveCount.content ? SaveCentral.saveCount.content : SaveCentral.saveCountServer.content;
           SaveCentral.saveCount.SetValue(num1 + 1L, false);
           SaveCentral.saveCountServer.SetValue(SaveCentral.saveCount.content, false);
-          Octahedron.Upload((DataSnapshot) null);
+          Octahedron.Upload(null);
         }
         else
         {
-          Debug.Log((object) "OCTAHEDRON S'ALL GOOD MAN");
+          Debug.Log("OCTAHEDRON S'ALL GOOD MAN");
           Octahedron.SetProcessing(false, true);
         }
         // Unlock checks run on every completed sync, whichever branch was taken.
-        Octahedron.CheckUnlocks((Action) null);
+        Octahedron.CheckUnlocks(null);
         Octahedron.isOnError = false;
       }
       else
