@@ -64,7 +64,7 @@ public static class Octahedron
     if (Octahedron.logged || Octahedron.logging)
       return;
     Octahedron.logging = true;
-    Octahedron.auth.SignInAnonymouslyAsync().ContinueWithOnMainThread((Action<Task<FirebaseUser>>) (task =>
+    Octahedron.auth.SignInAnonymouslyAsync().ContinueWithOnMainThread(task =>
     {
       Octahedron.logging = false;
       if (task.IsCanceled)
@@ -86,7 +86,7 @@ public static class Octahedron
         Octahedron.Check();
         Debug.LogFormat("User signed in successfully: {0} ({1})", Octahedron.user.DisplayName, Octahedron.user.UserId);
       }
-    }));
+    });
   }
 
   /// <summary>
@@ -204,7 +204,7 @@ public static class Octahedron
   {
     if (string.IsNullOrEmpty(Octahedron.id.content) || Octahedron.registeredDevice.content)
       return;
-    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("devices").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
+    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("devices").GetValueAsync().ContinueWithOnMainThread(task =>
     {
       if (!task.IsCompleted || task.IsFaulted || task.IsCanceled)
         return;
@@ -219,13 +219,13 @@ public static class Octahedron
         return;
       Dictionary<string, object> updates = new Dictionary<string, object>();
       updates["/users/" + Octahedron.id.content + "/devices/" + SystemInfo.deviceUniqueIdentifier] = DateTime.UtcNow.ToString();
-      Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread((Action<Task>) (task2 =>
+      Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread(task2 =>
       {
         if (task2.IsFaulted)
           return;
         Octahedron.registeredDevice.SetValue(true, false);
-      }));
-    }));
+      });
+    });
   }
 
   /// <summary>
@@ -236,7 +236,7 @@ public static class Octahedron
   {
     if (!string.IsNullOrEmpty(Ranking.id) && Ranking.id.Length > 4)
     {
-      FirebaseDatabase.DefaultInstance.GetReference("references").Child(Ranking.id).GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
+      FirebaseDatabase.DefaultInstance.GetReference("references").Child(Ranking.id).GetValueAsync().ContinueWithOnMainThread(task =>
       {
         if (task.IsFaulted)
         {
@@ -257,7 +257,7 @@ public static class Octahedron
           else
             Octahedron.Register();
         }
-      }));
+      });
     }
     else
       Octahedron.SetProcessing(false, false);
@@ -269,7 +269,7 @@ public static class Octahedron
     string key = Octahedron.reference.Child("users").Push().Key;
     Dictionary<string, object> updates = new Dictionary<string, object>();
     updates["/references/" + Ranking.id] = key;
-    Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread((Action<Task>) (task =>
+    Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread(task =>
     {
       if (task.IsCompleted && !task.IsFaulted)
       {
@@ -283,7 +283,7 @@ public static class Octahedron
         Octahedron.SetProcessing(false, false);
         Octahedron.isOnError = true;
       }
-    }));
+    });
   }
 
   /// <summary>
@@ -310,7 +310,7 @@ public static class Octahedron
     // Each pref adds its own path entries under the game node into the same update batch.
     foreach (Pref pref in SaveCentral.prefs.Values)
       pref.UploadReq(updates, "/users/" + Octahedron.id.content + "/sweetsins/");
-    Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread((Action<Task>) (task =>
+    Octahedron.reference.UpdateChildrenAsync(updates).ContinueWithOnMainThread(task =>
     {
       if (task.IsFaulted || task.IsCanceled)
       {
@@ -325,7 +325,7 @@ public static class Octahedron
       // The rewind comes after the run has ended, which stamps lastTime itself.
       if (flag)
         Octahedron.lastTime = Time.time - 900f;
-    }));
+    });
     // These resets run right after the upload is started, without waiting for it to finish.
     if (!flag)
       return;
@@ -339,7 +339,7 @@ public static class Octahedron
   /// </summary>
   private static void Synchronize()
   {
-    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
+    FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread(task =>
     {
       if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled)
       {
@@ -350,7 +350,7 @@ public static class Octahedron
         if (SaveCentral.saveCount.content != num)
         {
           Debug.Log("OCTAHEDRON DIFF");
-          FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task2 =>
+          FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").GetValueAsync().ContinueWithOnMainThread(task2 =>
           {
             if (!task2.IsCompleted || task2.IsFaulted || task2.IsCanceled)
             {
@@ -368,7 +368,7 @@ public static class Octahedron
               Octahedron.delayedResult = task2.Result;
               Octahedron.SetProcessing(false, true);
             }
-          }));
+          });
         }
         else if (SaveCentral.NeedsUpdate())
         {
@@ -394,7 +394,7 @@ public static class Octahedron
         Octahedron.SetProcessing(false, false);
         Octahedron.isOnError = true;
       }
-    }));
+    });
   }
 
   private static void CheckUnlocks(Action _endAction = null)
@@ -412,12 +412,12 @@ public static class Octahedron
   {
     if (!Octahedron.hasHappyHop && !PetStats.PetAvailable(31))
     {
-      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("hop").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
+      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("hop").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread(task =>
       {
         if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled && task.Result.Value != null)
           Octahedron.hasHappyHop = true;
         Octahedron.CheckSymmetry(_endAction);
-      }));
+      });
     }
     else
       Octahedron.CheckSymmetry(_endAction);
@@ -431,7 +431,7 @@ public static class Octahedron
   {
     if (!Octahedron.hasSymmetry && !PetStats.PetAvailable(49))
     {
-      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("symmetria").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread((Action<Task<DataSnapshot>>) (task =>
+      FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("symmetria").Child("saveCountServer").GetValueAsync().ContinueWithOnMainThread(task =>
       {
         if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled && task.Result.Value != null)
           Octahedron.hasSymmetry = true;
@@ -439,7 +439,7 @@ public static class Octahedron
         if (_endAction == null)
           return;
         _endAction();
-      }));
+      });
     }
     else
     {
