@@ -158,21 +158,20 @@ public static class Octahedron
       Octahedron.Initialize();
     Octahedron.CheckDelayed();
     Octahedron.actionEndTemp += _action;
-    bool flag = false;
     // A run needs sign-in done, no run in progress, the 900 second gap or force, and a network.
     if (!Octahedron.logging && Octahedron.logged && (!Octahedron.processing && (force || (double) Time.time - (double) Octahedron.lastTime >= 900.0)) && Application.internetReachability != NetworkReachability.NotReachable)
     {
       Octahedron.SetProcessing(true, false);
       AS_Methods.Destroy(Octahedron.watchdog);
-      AS_CoroutineCaller obj = AS_CoroutineCaller.Create();
-      Octahedron.watchdog = obj;
-      obj.StartCoroutine(Octahedron.DeadTrigger(obj));
+      AS_CoroutineCaller caller = AS_CoroutineCaller.Create();
+      Octahedron.watchdog = caller;
+      caller.StartCoroutine(Octahedron.DeadTrigger(caller));
       if (Octahedron.CheckIDs(force))
         Octahedron.Synchronize();
     }
     else if (!Octahedron.logged)
       Octahedron.Login();
-    return flag;
+    return false;
   }
 
   /// <summary>
@@ -208,14 +207,14 @@ public static class Octahedron
     {
       if (!task.IsCompleted || task.IsFaulted || task.IsCanceled)
         return;
-      bool flag = false;
+      bool listed = false;
       DataSnapshot result = task.Result;
       foreach (DataSnapshot current in result.Children)
       {
         if (current.Key == SystemInfo.deviceUniqueIdentifier)
-          flag = true;
+          listed = true;
       }
-      if (flag)
+      if (listed)
         return;
       Dictionary<string, object> updates = new Dictionary<string, object>();
       updates["/users/" + Octahedron.id.content + "/devices/" + SystemInfo.deviceUniqueIdentifier] = DateTime.UtcNow.ToString();
@@ -247,7 +246,6 @@ public static class Octahedron
         {
           if (!task.IsCompleted)
             return;
-          DataSnapshot result = task.Result;
           if (task.Result.Value != null)
           {
             Octahedron.id.SetValue((string) task.Result.Value, false);
@@ -292,7 +290,7 @@ public static class Octahedron
   /// </summary>
   public static void Upload(DataSnapshot _data = null)
   {
-    bool flag = false;
+    bool relink = false;
     Debug.Log("OCTAHEDRON UPLOAD");
     Dictionary<string, object> updates = new Dictionary<string, object>();
     if (_data != null)
@@ -304,7 +302,7 @@ public static class Octahedron
       if (_data.HasChild("@"))
       {
         updates["/users/" + Octahedron.id.content + "/sweetsins/@"] = null;
-        flag = true;
+        relink = true;
       }
     }
     // Each pref adds its own path entries under the game node into the same update batch.
@@ -323,11 +321,11 @@ public static class Octahedron
         SaveCentral.EndedUpload(task.IsCompleted);
       }
       // The rewind comes after the run has ended, which stamps lastTime itself.
-      if (flag)
+      if (relink)
         Octahedron.lastTime = Time.time - 900f;
     });
     // These resets run right after the upload is started, without waiting for it to finish.
-    if (!flag)
+    if (!relink)
       return;
     Octahedron.id.SetValue(null, false);
     Octahedron.gc_id.SetValue(null, false);
@@ -344,10 +342,10 @@ public static class Octahedron
       if (task.IsCompleted && !task.IsFaulted && !task.IsCanceled)
       {
         // -1 when the server has no counter, so a new account always takes the merge path.
-        int num = -1;
+        int serverCount = -1;
         if (task.Result != null && task.Result.Value != null)
-          num = !(task.Result.Value is long) ? (int) task.Result.Value : (int) (long) task.Result.Value;
-        if (SaveCentral.saveCount.content != num)
+          serverCount = !(task.Result.Value is long) ? (int) task.Result.Value : (int) (long) task.Result.Value;
+        if (SaveCentral.saveCount.content != serverCount)
         {
           Debug.Log("OCTAHEDRON DIFF");
           FirebaseDatabase.DefaultInstance.GetReference("users").Child(Octahedron.id.content).Child("sweetsins").GetValueAsync().ContinueWithOnMainThread(task2 =>
@@ -375,8 +373,8 @@ public static class Octahedron
           Debug.Log("OCTAHEDRON ONLY UPDATE");
           // Next count is one past the larger of local and server; for example, server 7 and local
           // 5 give 8 for both.
-          long num1 = SaveCentral.saveCountServer.content <= SaveCentral.saveCount.content ? SaveCentral.saveCount.content : SaveCentral.saveCountServer.content;
-          SaveCentral.saveCount.SetValue(num1 + 1L, false);
+          long larger = SaveCentral.saveCountServer.content <= SaveCentral.saveCount.content ? SaveCentral.saveCount.content : SaveCentral.saveCountServer.content;
+          SaveCentral.saveCount.SetValue(larger + 1L, false);
           SaveCentral.saveCountServer.SetValue(SaveCentral.saveCount.content, false);
           Octahedron.Upload(null);
         }
