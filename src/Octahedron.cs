@@ -53,7 +53,7 @@ public static class Octahedron
     if (!Octahedron.logged && !Octahedron.logging)
       Octahedron.Login();
     // Set to -900 so the first unforced Check passes the 900 second gate at once.
-    Octahedron.lastTime = -900f;
+    Octahedron.lastTime = -Octahedron.interTime;
   }
 
   /// <summary>
@@ -122,7 +122,7 @@ public static class Octahedron
     if (Octahedron.enabledS)
       Octahedron.Check(true);
     else
-      Octahedron.lastTime = -900f;
+      Octahedron.lastTime = -Octahedron.interTime;
   }
 
   /// <summary>
@@ -159,7 +159,7 @@ public static class Octahedron
     Octahedron.CheckDelayed();
     Octahedron.actionEndTemp += _action;
     // A run needs sign-in done, no run in progress, the 900 second gap or force, and a network.
-    if (!Octahedron.logging && Octahedron.logged && (!Octahedron.processing && (force || (double) Time.time - (double) Octahedron.lastTime >= 900.0)) && Application.internetReachability != NetworkReachability.NotReachable)
+    if (!Octahedron.logging && Octahedron.logged && (!Octahedron.processing && (force || (double) Time.time - (double) Octahedron.lastTime >= Octahedron.interTime)) && Application.internetReachability != NetworkReachability.NotReachable)
     {
       Octahedron.SetProcessing(true, false);
       AS_Methods.Destroy(Octahedron.watchdog);
@@ -322,7 +322,7 @@ public static class Octahedron
       }
       // The rewind comes after the run has ended, which stamps lastTime itself.
       if (relink)
-        Octahedron.lastTime = Time.time - 900f;
+        Octahedron.lastTime = Time.time - Octahedron.interTime;
     });
     // These resets run right after the upload is started, without waiting for it to finish.
     if (!relink)
