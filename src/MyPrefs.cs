@@ -40,8 +40,8 @@ public class PrefIntIncrementalUniqueList : Pref
 		// Rebuilds the list from the stored count; the entries' own values load lazily unless
 		// preloading is requested.
 		this.m_prefs = new List<PrefInt>();
-		int @int = SecurePlayerPrefs.GetInt(this.key + "_count", 0);
-		for (int i = 0; i < @int; i++)
+		int count = SecurePlayerPrefs.GetInt(this.key + "_count", 0);
+		for (int i = 0; i < count; i++)
 		{
 			this.prefs.Add(new PrefInt(this.key + i.ToString(), Pref.MergeType.Greater, 0, _preload));
 		}
@@ -77,12 +77,12 @@ public class PrefIntIncrementalUniqueList : Pref
 
 	public override string ToSaveString()
 	{
-		string text = this.key + "\n" + this.prefs.Count + "\n";
+		string saveString = this.key + "\n" + this.prefs.Count + "\n";
 		for (int i = 0; i < this.prefs.Count; i++)
 		{
-			text += this.prefs[i].ToSaveString();
+			saveString += this.prefs[i].ToSaveString();
 		}
-		return text;
+		return saveString;
 	}
 
 	public override bool GetDirty()
@@ -110,15 +110,15 @@ public class PrefIntIncrementalUniqueList : Pref
 	/// </summary>
 	public void AddUnique(int _content, bool _deferred)
 	{
-		bool flag = false;
+		bool found = false;
 		for (int i = 0; i < this.prefs.Count; i++)
 		{
 			if (this.prefs[i].content == _content)
 			{
-				flag = true;
+				found = true;
 			}
 		}
-		if (!flag)
+		if (!found)
 		{
 			// Marked deferred so Save writes the list, now or on the next Save.
 			this.deferred = true;
@@ -157,47 +157,46 @@ public class PrefIntIncrementalUniqueList : Pref
 	/// </summary>
 	public override int Merge(object _value, bool _override = false)
 	{
-		Dictionary<string, object> dictionary = (Dictionary<string, object>)_value;
+		Dictionary<string, object> server = (Dictionary<string, object>)_value;
 		int result = 2;
-		int num = 0;
-		List<PrefInt> list = new List<PrefInt>();
+		int serverCount = 0;
 		if (this.merge == Pref.MergeType.Local)
 		{
-			return result + num * 2;
+			return result + serverCount * 2;
 		}
-		object obj = dictionary[this.key + "_count"];
-		if (obj != null)
+		object countValue = server[this.key + "_count"];
+		if (countValue != null)
 		{
-			num = ((!(obj is long)) ? ((int)obj) : ((int)((long)obj)));
+			serverCount = ((!(countValue is long)) ? ((int)countValue) : ((int)((long)countValue)));
 		}
 		if (_override)
 		{
 			this.prefs.Clear();
 		}
-		// num2 starts at the local count and drops by one for every server entry already present,
+		// localOnly starts at the local count and drops by one for every server entry already present,
 		// so a positive result means some local entries are missing on the server and the list is
 		// marked dirty to upload them.
-		int num2 = this.prefs.Count;
-		for (int i = 0; i < num; i++)
+		int localOnly = this.prefs.Count;
+		for (int i = 0; i < serverCount; i++)
 		{
-			object obj2 = dictionary[this.key + i.ToString()];
-			if (obj2 != null)
+			object entry = server[this.key + i.ToString()];
+			if (entry != null)
 			{
-				int num3 = (!(obj2 is long)) ? ((int)obj2) : ((int)((long)obj2));
-				bool flag = false;
+				int serverValue = (!(entry is long)) ? ((int)entry) : ((int)((long)entry));
+				bool found = false;
 				for (int j = 0; j < this.prefs.Count; j++)
 				{
-					if (this.prefs[j].content == num3)
+					if (this.prefs[j].content == serverValue)
 					{
-						flag = true;
-						num2--;
+						found = true;
+						localOnly--;
 					}
 				}
-				if (!flag)
+				if (!found)
 				{
 					this.deferred = true;
 					PrefInt prefInt = new PrefInt(this.key + this.m_prefs.Count, Pref.MergeType.Greater, 0, false);
-					prefInt.SetValue(num3, true);
+					prefInt.SetValue(serverValue, true);
 					this.m_prefs.Add(prefInt);
 				}
 			}
@@ -206,7 +205,7 @@ public class PrefIntIncrementalUniqueList : Pref
 				this.prefs[i].SetDirty(true, false);
 			}
 		}
-		if (num2 > 0)
+		if (localOnly > 0)
 		{
 			this.SetDirty(true, false);
 		}
@@ -226,29 +225,29 @@ public class PrefIntIncrementalUniqueList : Pref
 		this.SetDirty(true, false);
 	}
 
-	public bool Contains(int _obj)
+	public bool Contains(int _content)
 	{
-		bool flag = false;
+		bool found = false;
 		for (int i = 0; i < this.prefs.Count; i++)
 		{
-			flag = (flag || this.prefs[i].content == _obj);
+			found = (found || this.prefs[i].content == _content);
 		}
-		return flag;
+		return found;
 	}
 
-	public void Remove(int _obj)
+	public void Remove(int _content)
 	{
-		int num = -1;
+		int index = -1;
 		for (int i = 0; i < this.prefs.Count; i++)
 		{
-			if (this.prefs[i].content == _obj)
+			if (this.prefs[i].content == _content)
 			{
-				num = i;
+				index = i;
 			}
 		}
-		if (num >= 0)
+		if (index >= 0)
 		{
-			this.RemoveAt(num, false);
+			this.RemoveAt(index, false);
 		}
 	}
 
@@ -369,49 +368,49 @@ public class PrefInt : Pref
 
 	public override int Merge(object _value, bool _override = false)
 	{
-		int num = (!(_value is long)) ? ((int)_value) : ((int)((long)_value));
+		int serverValue = (!(_value is long)) ? ((int)_value) : ((int)((long)_value));
 		if (_override || this.merge == Pref.MergeType.Server)
 		{
 			if (this.merge == Pref.MergeType.Incremental)
 			{
-				this.m_base = num;
+				this.m_base = serverValue;
 				this.m_content = 0;
 				SecurePlayerPrefs.SetInt("base_" + this.key, this.m_base);
 				SecurePlayerPrefs.SetInt(this.key, this.m_content);
 			}
 			else
 			{
-				this.SetValue(num, true);
+				this.SetValue(serverValue, true);
 			}
 		}
 		else if (this.merge == Pref.MergeType.Greater)
 		{
-			this.SetValue(Mathf.Max(this.content, num), true);
+			this.SetValue(Mathf.Max(this.content, serverValue), true);
 		}
 		else if (this.merge == Pref.MergeType.Lower)
 		{
-			this.SetValue(Mathf.Min(this.content, num), true);
+			this.SetValue(Mathf.Min(this.content, serverValue), true);
 		}
 		else if (this.merge == Pref.MergeType.SpecialUnlock)
 		{
 			// SpecialUnlock keeps the value with the larger magnitude when both have the same
 			// sign, and a positive value over a negative one; a zero on either side changes
 			// nothing.
-			if (this.content < 0 && num < 0)
+			if (this.content < 0 && serverValue < 0)
 			{
-				this.SetValue((this.content >= num) ? num : this.content, false);
+				this.SetValue((this.content >= serverValue) ? serverValue : this.content, false);
 			}
-			else if (this.content > 0 && num > 0)
+			else if (this.content > 0 && serverValue > 0)
 			{
-				this.SetValue((this.content <= num) ? num : this.content, false);
+				this.SetValue((this.content <= serverValue) ? serverValue : this.content, false);
 			}
-			else if (this.content > 0 && num < 0)
+			else if (this.content > 0 && serverValue < 0)
 			{
 				this.SetValue(this.content, false);
 			}
-			else if (this.content < 0 && num > 0)
+			else if (this.content < 0 && serverValue > 0)
 			{
-				this.SetValue(num, false);
+				this.SetValue(serverValue, false);
 			}
 		}
 		else if (this.merge == Pref.MergeType.Incremental)
@@ -429,7 +428,7 @@ public class PrefInt : Pref
 			}
 			else if (SaveCentral.saveCount.content <= SaveCentral.saveCountServer.content)
 			{
-				this.m_base = num + this.m_content;
+				this.m_base = serverValue + this.m_content;
 			}
 			// Keeps the running total from going below zero.
 			if (this.m_base < 0)
@@ -444,12 +443,12 @@ public class PrefInt : Pref
 		{
 			if (!this.HasKey())
 			{
-				this.SetValue(num, true);
+				this.SetValue(serverValue, true);
 			}
 		}
 		// Marked dirty, so uploaded again, only when the merged result differs from what the
 		// server sent.
-		this.SetDirty(num != ((this.merge != Pref.MergeType.Incremental) ? this.m_content : (this.m_content + this.m_base)), false);
+		this.SetDirty(serverValue != ((this.merge != Pref.MergeType.Incremental) ? this.m_content : (this.m_content + this.m_base)), false);
 		return 2;
 	}
 
