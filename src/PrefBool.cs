@@ -82,24 +82,24 @@ public class PrefBool : Pref
 	/// </summary>
 	public override int Merge(object _value, bool _override = false)
 	{
-		bool flag = (bool)_value;
+		bool serverValue = (bool)_value;
 		if (_override)
 		{
-			this.SetValue(flag, true);
+			this.SetValue(serverValue, true);
 		}
 		else if (this.merge == Pref.MergeType.Greater)
 		{
-			this.SetValue(this.content || flag, true);
+			this.SetValue(this.content || serverValue, true);
 		}
 		else if (this.merge == Pref.MergeType.Local)
 		{
 			if (!this.HasKey())
 			{
-				this.SetValue(flag, true);
+				this.SetValue(serverValue, true);
 			}
 		}
 		// Uploaded again only when the merged result differs from what the server sent.
-		this.SetDirty(flag != this.content, false);
+		this.SetDirty(serverValue != this.content, false);
 		return 2;
 	}
 }
