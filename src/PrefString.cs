@@ -12,7 +12,7 @@ public class PrefString : Pref
 		this.merge = _merge;
 		if (_preload)
 		{
-			string text = this.content;
+			string content = this.content;
 		}
 	}
 
@@ -53,7 +53,7 @@ public class PrefString : Pref
 	{
 		if (!this.loaded)
 		{
-			string text = this.content;
+			string content = this.content;
 		}
 		if (_value != this.m_content)
 		{
@@ -77,18 +77,18 @@ public class PrefString : Pref
 
 	public override int Merge(object _value, bool _override = false)
 	{
-		string @string = WWW.UnEscapeURL((string)_value);
+		string serverValue = WWW.UnEscapeURL((string)_value);
 		// Server values win on override or Server merge; Local merge keeps the local value. The
 		// pref is marked clean either way.
 		if (_override || this.merge == Pref.MergeType.Server)
 		{
-			this.SetValue(@string, true);
+			this.SetValue(serverValue, true);
 		}
 		else
 		{
 			if (this.merge != Pref.MergeType.Local)
 			{
-				this.SetValue(@string, true);
+				this.SetValue(serverValue, true);
 			}
 		}
 		this.SetDirty(false, false);
