@@ -450,7 +450,7 @@ public static class Stats
 	{
 		// A positive price is in souls, a negative one in feathers, and 0 means free. The table
 		// length has to match maxCharacters.
-		int[] array = new int[]
+		int[] prices = new int[]
 		{
 			0,
 			10000,
@@ -462,26 +462,26 @@ public static class Stats
 			-120,
 			-140
 		};
-		return array[_index];
+		return prices[_index];
 	}
 
 	public static int UnlockedCharacterCount()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < Stats.unlockedCharacters.prefs.Length; i++)
 		{
 			// All sins covers indexes 0 to 7, as in CharacterUnlocked.
 			if (Stats.unlockedCharacters.prefs[i].content > 0 || (Stats.allSins && i < 8))
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	public static bool BuyCharacter(int _index)
 	{
-		bool flag = false;
+		bool paid = false;
 
 		// A zero price goes to the feather branch and always succeeds.
 		if (Stats.CharacterPrice(_index) > 0)
@@ -489,17 +489,17 @@ public static class Stats
 			if (Stats.souls >= Stats.CharacterPrice(_index))
 			{
 				Stats.AddSouls(Stats.CharacterPrice(_index) * -1);
-				flag = true;
+				paid = true;
 			}
 		}
 		else if (Stats.feathers >= Mathf.Abs(Stats.CharacterPrice(_index)))
 		{
 			// The feather price is already negative, so adding it takes feathers away.
 			Stats.AddFeathers(Stats.CharacterPrice(_index));
-			flag = true;
+			paid = true;
 		}
 
-		if (flag)
+		if (paid)
 		{
 			Stats.unlockedCharacters.prefs[_index].SetValue(1, false);
 			return true;
