@@ -117,10 +117,10 @@ public static class SaveCentral
 
 	private static PrefIntArray NewIntArray(string _key, Pref.MergeType _merge, int _default, int _length)
 	{
-		PrefIntArray array = new PrefIntArray(_key, _merge, _default, _length, false);
+		PrefIntArray intArray = new PrefIntArray(_key, _merge, _default, _length, false);
 		// The array itself carries the merge type too, so GetDirtyLight treats it like its entries.
-		array.merge = _merge;
-		return array;
+		intArray.merge = _merge;
+		return intArray;
 	}
 
 	/// <summary>
@@ -286,10 +286,10 @@ public static class SaveCentral
 	/// </summary>
 	public static bool NeedsUpdate()
 	{
-		List<Pref> list = SaveCentral.AllPrefs();
-		for (int i = 0; i < list.Count; i++)
+		List<Pref> all = SaveCentral.AllPrefs();
+		for (int i = 0; i < all.Count; i++)
 		{
-			if (list[i].GetDirtyLight())
+			if (all[i].GetDirtyLight())
 			{
 				return true;
 			}
@@ -312,10 +312,10 @@ public static class SaveCentral
 			SaveCentral.MergeOne(SaveCentral.saveCountServer, serverCount);
 		}
 
-		List<Pref> list = SaveCentral.AllPrefs();
-		for (int i = 0; i < list.Count; i++)
+		List<Pref> all = SaveCentral.AllPrefs();
+		for (int i = 0; i < all.Count; i++)
 		{
-			Pref pref = list[i];
+			Pref pref = all[i];
 			if (pref == SaveCentral.saveCountServer)
 			{
 				continue;
@@ -333,9 +333,9 @@ public static class SaveCentral
 		}
 
 		// Merges write deferred; this stores them.
-		for (int i = 0; i < list.Count; i++)
+		for (int i = 0; i < all.Count; i++)
 		{
-			list[i].Save();
+			all[i].Save();
 		}
 		SaveCentral.SaveFloats();
 
@@ -375,11 +375,11 @@ public static class SaveCentral
 		{
 			return;
 		}
-		List<Pref> list = SaveCentral.AllPrefs();
-		for (int i = 0; i < list.Count; i++)
+		List<Pref> all = SaveCentral.AllPrefs();
+		for (int i = 0; i < all.Count; i++)
 		{
-			list[i].Uploaded();
-			list[i].SetDirty(false, false);
+			all[i].Uploaded();
+			all[i].SetDirty(false, false);
 		}
 	}
 
