@@ -26,8 +26,7 @@ public class Achievement
 
 	public int GetVal()
 	{
-		int value = Achievements.GetValue(this.value, this.specific);
-		return value;
+		return Achievements.GetValue(this.value, this.specific);
 	}
 
 	public bool GetCompleted()
@@ -55,69 +54,68 @@ public class Achievement
 	/// </summary>
 	public string TypeToDescription()
 	{
-		int num = 0;
-		string text = string.Empty;
+		int textId = 0;
 		switch (this.value)
 		{
 		case MissionManagement.Values.LifetimeGames:
-			num = 0x133;
+			textId = 0x133;
 			break;
 		case MissionManagement.Values.LifetimeSavemes:
-			num = 0x93;
+			textId = 0x93;
 			break;
 		case MissionManagement.Values.Pets:
-			num = 0xa2;
+			textId = 0xa2;
 			break;
 		case MissionManagement.Values.Metros:
-			num = 0x8c;
+			textId = 0x8c;
 			break;
 		case MissionManagement.Values.Facebook:
-			num = 0x134;
+			textId = 0x134;
 			break;
 		case MissionManagement.Values.Twitter:
-			num = 0x135;
+			textId = 0x135;
 			break;
 		case MissionManagement.Values.Rate:
-			num = 0x136;
+			textId = 0x136;
 			break;
 		case MissionManagement.Values.Level:
-			num = 0x137;
+			textId = 0x137;
 			break;
 		case MissionManagement.Values.LifetimeMetros:
-			num = 0x94;
+			textId = 0x94;
 			break;
 		case MissionManagement.Values.LifetimeDestroys:
-			num = 0x91;
+			textId = 0x91;
 			break;
 		case MissionManagement.Values.LifetimeKills:
-			num = 0x90;
+			textId = 0x90;
 			break;
 		case MissionManagement.Values.LifetimePowerups:
-			num = 0x97;
+			textId = 0x97;
 			break;
 		case MissionManagement.Values.LifetimeSouls:
-			num = 0x95;
+			textId = 0x95;
 			break;
 		case MissionManagement.Values.LifetimeFeathers:
-			num = 0x8f;
+			textId = 0x8f;
 			break;
 		case MissionManagement.Values.LifetimePinatas:
-			num = 0x92;
+			textId = 0x92;
 			break;
 		case MissionManagement.Values.LifetimeGreenfire:
-			num = 0x9e;
+			textId = 0x9e;
 			break;
 		case MissionManagement.Values.GetPremiumPet:
-			num = 0x13f;
+			textId = 0x13f;
 			break;
 		case MissionManagement.Values.PowerupSlots:
-			num = 0x13e;
+			textId = 0x13e;
 			break;
 		case MissionManagement.Values.CheckedCredits:
-			num = 0x13d;
+			textId = 0x13d;
 			break;
 		case MissionManagement.Values.DaysPlayed:
-			num = 0x196;
+			textId = 0x196;
 			break;
 		default:
 			// An unmapped value leaves the text id at 0 and the lookup still goes ahead.
@@ -125,23 +123,20 @@ public class Achievement
 			break;
 		}
 		// The second argument picks the plural form whenever the limit is above 1.
-		string text2 = Localization.GetText(num, this.limit > 1);
-		text2 = text2.Replace("{0}", this.limit.ToString());
+		string description = Localization.GetText(textId, this.limit > 1);
+		description = description.Replace("{0}", this.limit.ToString());
 		if (this.value == MissionManagement.Values.Rate)
 		{
 			// Only the Rate template has a "{2}" slot, filled with a separate localized string.
-			int num2 = 0x13c;
-			string text3 = Localization.GetText(num2, false);
-			text2 = text2.Replace("{2}", text3);
+			string gameName = Localization.GetText(0x13c, false);
+			description = description.Replace("{2}", gameName);
 		}
-		text = this.GetSecondary();
-		string result = text2 + text;
-		return result;
+		return description + this.GetSecondary();
 	}
 
 	public string GetSecondary()
 	{
-		int num = 0;
+		int textId = 0;
 		// Kill goals read the specific as an enemy type and every other goal reads it as a sin or
 		// condition, so the same specific maps to different text ids per branch.
 		if (this.value == MissionManagement.Values.Kills || this.value == MissionManagement.Values.LifetimeKills)
@@ -149,19 +144,19 @@ public class Achievement
 			switch (this.specific)
 			{
 			case MissionManagement.Specific.None:
-				num = 0x33;
+				textId = 0x33;
 				break;
 			case MissionManagement.Specific.Demon:
-				num = 0x34;
+				textId = 0x34;
 				break;
 			case MissionManagement.Specific.Elemental:
-				num = 0x35;
+				textId = 0x35;
 				break;
 			case MissionManagement.Specific.Succubus:
-				num = 0x36;
+				textId = 0x36;
 				break;
 			case MissionManagement.Specific.Gargoyle:
-				num = 0x37;
+				textId = 0x37;
 				break;
 			}
 		}
@@ -170,51 +165,51 @@ public class Achievement
 			switch (this.specific)
 			{
 			case MissionManagement.Specific.None:
-				num = 0;
+				textId = 0;
 				break;
 			case MissionManagement.Specific.GreedorEnvy:
-				num = 0xa4;
+				textId = 0xa4;
 				break;
 			case MissionManagement.Specific.SlothorPride:
-				num = 0xa5;
+				textId = 0xa5;
 				break;
 			case MissionManagement.Specific.GluttonyorLust:
-				num = 0xa6;
+				textId = 0xa6;
 				break;
 			case MissionManagement.Specific.NoShield:
-				num = 0xa7;
+				textId = 0xa7;
 				break;
 			case MissionManagement.Specific.NoSavemes:
-				num = 0xa8;
+				textId = 0xa8;
 				break;
 			case MissionManagement.Specific.Wrath:
-				num = 0x1d3;
+				textId = 0x1d3;
 				break;
 			case MissionManagement.Specific.Greed:
-				num = 0x1d4;
+				textId = 0x1d4;
 				break;
 			case MissionManagement.Specific.Envy:
-				num = 0x1d5;
+				textId = 0x1d5;
 				break;
 			case MissionManagement.Specific.Lust:
-				num = 0x1d6;
+				textId = 0x1d6;
 				break;
 			case MissionManagement.Specific.Sloth:
-				num = 0x1d7;
+				textId = 0x1d7;
 				break;
 			case MissionManagement.Specific.Pride:
-				num = 0x1d8;
+				textId = 0x1d8;
 				break;
 			case MissionManagement.Specific.Gluttony:
-				num = 0x1d9;
+				textId = 0x1d9;
 				break;
 			}
 		}
 		string result = string.Empty;
 		// An id of 0 means no secondary text, so nothing is appended, not even the leading space.
-		if (num > 0)
+		if (textId > 0)
 		{
-			result = " " + Localization.GetText(num, this.limit > 1);
+			result = " " + Localization.GetText(textId, this.limit > 1);
 		}
 		return result;
 	}
@@ -222,15 +217,13 @@ public class Achievement
 	public int NumLeft()
 	{
 		// Goes negative once the value passes the limit.
-		int result = this.limit - this.GetVal();
-		return result;
+		return this.limit - this.GetVal();
 	}
 
 	public float GetPercent()
 	{
 		// Clamped so an overshoot shows as 100%; with a limit of 0 the division gives infinity or
 		// NaN before the clamp.
-		float result = Mathf.Clamp01((float)this.GetVal() / (float)this.limit);
-		return result;
+		return Mathf.Clamp01((float)this.GetVal() / (float)this.limit);
 	}
 }
