@@ -175,39 +175,39 @@ public class Mission
 	public string GetDescription()
 	{
 		Achievement template = new Achievement(this.id, this.type, this.specific, this.goal);
-		int num = 0;
+		int textId = 0;
 		switch (this.type)
 		{
 		case MissionManagement.Values.Points:
-			num = 141;
+			textId = 141;
 			break;
 		case MissionManagement.Values.Souls:
-			num = 142;
+			textId = 142;
 			break;
 		case MissionManagement.Values.Feathers:
-			num = 150;
+			textId = 150;
 			break;
 		case MissionManagement.Values.Kills:
-			num = 152;
+			textId = 152;
 			break;
 		case MissionManagement.Values.OpenPortal:
-			num = 153;
+			textId = 153;
 			break;
 		case MissionManagement.Values.GreenFire:
-			num = 154;
+			textId = 154;
 			break;
 		case MissionManagement.Values.OpenPinatas:
-			num = 155;
+			textId = 155;
 			break;
 		case MissionManagement.Values.Characters:
-			num = 156;
+			textId = 156;
 			break;
 		case MissionManagement.Values.UnlockedColors:
-			num = 157;
+			textId = 157;
 			break;
 		default:
 			return template.TypeToDescription();
 		}
-		return Localization.GetText(num, this.goal > 1).Replace("{0}", this.goal.ToString()) + template.GetSecondary();
+		return Localization.GetText(textId, this.goal > 1).Replace("{0}", this.goal.ToString()) + template.GetSecondary();
 	}
 }
