@@ -183,15 +183,15 @@ public static class Achievements
 
 	private static int PremiumPets()
 	{
-		int num = 0;
+		int count = 0;
 		for (int i = 0; i < PetStats.petNum; i++)
 		{
 			if (PetStats.PetAvailable(i) && PetStats.GetProductInfo(i).iap)
 			{
-				num++;
+				count++;
 			}
 		}
-		return num;
+		return count;
 	}
 
 	/// <summary>
@@ -254,16 +254,16 @@ public static class Achievements
 	/// </summary>
 	public static void CheckAnnounce(MissionManagement.Values _value)
 	{
-		Achievement[] list = Achievements.achievements;
-		for (int i = 1; i < list.Length; i++)
+		Achievement[] all = Achievements.achievements;
+		for (int i = 1; i < all.Length; i++)
 		{
-			if (list[i].value != _value)
+			if (all[i].value != _value)
 			{
 				continue;
 			}
 			// A met goal whose pet is still missing unlocks it, also when it was met before this
 			// check began.
-			if (list[i].GetCompleted())
+			if (all[i].GetCompleted())
 			{
 				for (int p = 0; p < PetStats.petNum; p++)
 				{
@@ -275,7 +275,7 @@ public static class Achievements
 					}
 				}
 			}
-			list[i].PreCheck();
+			all[i].PreCheck();
 		}
 	}
 
