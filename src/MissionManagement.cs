@@ -102,9 +102,9 @@ public static class MissionManagement
 
 	static MissionManagement()
 	{
-		PrefIntArray array = new PrefIntArray("mprogress", Pref.MergeType.Greater, 0, MissionManagement.maxLevel * MissionManagement.missionsPerLevel, false);
-		array.merge = Pref.MergeType.Greater;
-		MissionManagement.progress = (SaveCentral.Register(array) as PrefIntArray);
+		PrefIntArray pref = new PrefIntArray("mprogress", Pref.MergeType.Greater, 0, MissionManagement.maxLevel * MissionManagement.missionsPerLevel, false);
+		pref.merge = Pref.MergeType.Greater;
+		MissionManagement.progress = (SaveCentral.Register(pref) as PrefIntArray);
 		MissionManagement.missions = new Mission[]
 		{
 			MissionManagement.Make(0, Values.Metros, Specific.None, 500),
@@ -303,28 +303,28 @@ public static class MissionManagement
 	/// </summary>
 	public static Mission[] GetCurrent()
 	{
-		List<Mission> list = new List<Mission>();
-		for (int i = 0; i < MissionManagement.missions.Length && list.Count < MissionManagement.openMax; i++)
+		List<Mission> open = new List<Mission>();
+		for (int i = 0; i < MissionManagement.missions.Length && open.Count < MissionManagement.openMax; i++)
 		{
 			if (!MissionManagement.missions[i].completed)
 			{
-				list.Add(MissionManagement.missions[i]);
+				open.Add(MissionManagement.missions[i]);
 			}
 		}
-		return list.ToArray();
+		return open.ToArray();
 	}
 
 	public static Mission[] GetComplete()
 	{
-		List<Mission> list = new List<Mission>();
+		List<Mission> complete = new List<Mission>();
 		for (int i = 0; i < MissionManagement.missions.Length; i++)
 		{
 			if (MissionManagement.missions[i].completed)
 			{
-				list.Add(MissionManagement.missions[i]);
+				complete.Add(MissionManagement.missions[i]);
 			}
 		}
-		return list.ToArray();
+		return complete.ToArray();
 	}
 
 	public static int GetLevel()
