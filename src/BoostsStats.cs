@@ -38,9 +38,9 @@ public static class BoostsStats
 	{
 		BoostsStats.m_slotExtra = (SaveCentral.Register(new PrefBool("slotExtra", Pref.MergeType.Greater, false, false)) as PrefBool);
 		BoostsStats.m_slotExtra2 = (SaveCentral.Register(new PrefBool("slotExtra2", Pref.MergeType.Greater, false, false)) as PrefBool);
-		PrefIntArray array = new PrefIntArray("equip", Pref.MergeType.Local, -1, 3, false);
-		array.merge = Pref.MergeType.Local;
-		BoostsStats.m_equipPref = (SaveCentral.Register(array) as PrefIntArray);
+		PrefIntArray pref = new PrefIntArray("equip", Pref.MergeType.Local, -1, 3, false);
+		pref.merge = Pref.MergeType.Local;
+		BoostsStats.m_equipPref = (SaveCentral.Register(pref) as PrefIntArray);
 	}
 
 	public static PrefBool slotExtra
@@ -172,10 +172,10 @@ public static class BoostsStats
 
 	private static void Save()
 	{
-		List<Boost> list = BoostsStats.m_equip;
+		List<Boost> equipped = BoostsStats.m_equip;
 		for (int i = 0; i < BoostsStats.m_equipPref.prefs.Length; i++)
 		{
-			BoostsStats.m_equipPref.prefs[i].SetValue((i < list.Count) ? (int)list[i] : -1, false);
+			BoostsStats.m_equipPref.prefs[i].SetValue((i < equipped.Count) ? (int)equipped[i] : -1, false);
 		}
 	}
 
