@@ -132,9 +132,9 @@ public static class PetStats
 
 	private static PrefIntArray NewIntArray(string _key, Pref.MergeType _merge, int _default)
 	{
-		PrefIntArray array = new PrefIntArray(_key, _merge, _default, PetStats.petNum, false);
-		array.merge = _merge;
-		return array;
+		PrefIntArray pref = new PrefIntArray(_key, _merge, _default, PetStats.petNum, false);
+		pref.merge = _merge;
+		return pref;
 	}
 
 	/// <summary>
@@ -185,10 +185,10 @@ public static class PetStats
 
 	public static void AddIngamePet(int _pet)
 	{
-		List<int> list = PetStats.ingamePets;
-		if (!list.Contains(_pet))
+		List<int> pets = PetStats.ingamePets;
+		if (!pets.Contains(_pet))
 		{
-			list.Add(_pet);
+			pets.Add(_pet);
 		}
 	}
 
@@ -208,15 +208,15 @@ public static class PetStats
 	/// </summary>
 	public static int[] GetAvailablePets()
 	{
-		List<int> list = new List<int>();
+		List<int> owned = new List<int>();
 		for (int i = 0; i < PetStats.petNum; i++)
 		{
 			if (PetStats.PetAvailable(i))
 			{
-				list.Add(i);
+				owned.Add(i);
 			}
 		}
-		return list.ToArray();
+		return owned.ToArray();
 	}
 
 	public static int GetPetCount()
@@ -229,15 +229,15 @@ public static class PetStats
 	/// </summary>
 	public static IEnumerable<int> GetPinataPets()
 	{
-		List<int> list = new List<int>();
+		List<int> pets = new List<int>();
 		for (int i = 0; i < PetStats.petNum; i++)
 		{
 			if (PetStats.table[i].league)
 			{
-				list.Add(i);
+				pets.Add(i);
 			}
 		}
-		return list;
+		return pets;
 	}
 
 	public static PetProductInfo GetProductInfo(int _pet)
@@ -400,12 +400,12 @@ public static class PetStats
 		{
 			return new PetSkillInfo[0];
 		}
-		PetSkills[] list = PetStats.table[_pet].skills;
-		PetSkillInfo[] result = new PetSkillInfo[list.Length];
-		for (int i = 0; i < list.Length; i++)
+		PetSkills[] skills = PetStats.table[_pet].skills;
+		PetSkillInfo[] result = new PetSkillInfo[skills.Length];
+		for (int i = 0; i < skills.Length; i++)
 		{
-			result[i].skill = list[i];
-			result[i].value = PetStats.skillValues[(int)list[i]];
+			result[i].skill = skills[i];
+			result[i].value = PetStats.skillValues[(int)skills[i]];
 		}
 		return result;
 	}
