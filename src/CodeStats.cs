@@ -61,21 +61,21 @@ public static class CodeStats {
 	private static bool doPet = false;
 
 	private static void ProcessLine (string _type, string _num) {
-		int num = 0;
+		int amount = 0;
 		// An amount that fails to parse becomes 0; unknown types are skipped.
-		int.TryParse(_num, out num);
+		int.TryParse(_num, out amount);
 		switch (_type) {
 		case "coins":
-			Stats.AddSouls(num);
+			Stats.AddSouls(amount);
 			break;
 		case "runes":
-			Stats.AddFeathers(num);
+			Stats.AddFeathers(amount);
 			break;
 		case "pinatas":
-			Stats.AddPinata(num, true);
+			Stats.AddPinata(amount, true);
 			break;
 		case "pet":
-			PetCode(num);
+			PetCode(amount);
 			break;
 
 		case "iap":
