@@ -121,10 +121,10 @@ public class LevelRewardStats
       {
         // Availability is read before OpenEgg, so announcePetNew is true only if the pet wasn't
         // already owned.
-        bool flag = !PetStats.PetAvailable(reward.value);
+        bool isNew = !PetStats.PetAvailable(reward.value);
         PetStats.announcePet = reward.value;
         PetStats.OpenEgg(reward.value);
-        PetStats.announcePetNew = flag;
+        PetStats.announcePetNew = isNew;
       }
     }
   }
