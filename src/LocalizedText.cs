@@ -29,12 +29,10 @@ public class LocalizedText : MonoBehaviour
     // id 0 or below marks text that isn't localized and is left untouched.
     if (this.id <= 0)
       return;
-    string text = string.Empty;
-    text = !this.capitalized ? Localization.GetText(this.id, false) : Localization.GetCapitalized(this.id, this.capitalizedSize, this.capitalizedSP);
+    string localized = !this.capitalized ? Localization.GetText(this.id, false) : Localization.GetCapitalized(this.id, this.capitalizedSize, this.capitalizedSP);
     if (this.upperCase)
-      text = text.ToUpper();
-    string str = text + this.suffix;
-    this.GetComponent<Text>().text = str;
+      localized = localized.ToUpper();
+    this.GetComponent<Text>().text = localized + this.suffix;
   }
 
   public static void RefreshAll()
@@ -42,7 +40,7 @@ public class LocalizedText : MonoBehaviour
     // Walks backwards so destroyed entries can be removed during the loop.
     for (int index = LocalizedText.all.Count - 1; index >= 0; --index)
     {
-      if ((Object) LocalizedText.all[index] != (Object) null)
+      if (LocalizedText.all[index] != null)
         LocalizedText.all[index].Refresh();
       else
         LocalizedText.all.RemoveAt(index);
