@@ -139,17 +139,17 @@ public static class Ranking
     {
         if (Social.localUser.authenticated) 
         {
-            Social.ReportScore(Stats.highscoreRK, scoreRankingID, (success2) =>
+            Social.ReportScore(Stats.highscoreRK, scoreRankingID, (success) =>
             {
-                if (success2)
+                if (success)
                 {
                     Stats.highscoreRK = 0;
                 }
             });
 
-            Social.ReportScore(Stats.distanceRK, distanceRankingID, (success3) =>
+            Social.ReportScore(Stats.distanceRK, distanceRankingID, (success) =>
             {
-                if (success3)
+                if (success)
                 {
                     Stats.distanceRK = 0;
                 }
@@ -181,16 +181,16 @@ public static class Ranking
     private static void SubmitAchievements()
     {
         //Achievements
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeGames) / (float)5f) * 100f, 0);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeMetros) / (float)25000f) * 100f, 1);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeSavemes) / (float)5f) * 100f, 2);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeKills) / (float)250f) * 100f, 3);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.OpenPinatas) / (float)10f) * 100f, 4);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.Metros) / (float)5000f) * 100f, 5);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeGreenfire) / (float)1f) * 100f, 6);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.Pets) / (float)7f) * 100f, 7);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.Characters) / (float)7f) * 100f, 8);
-        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.UnlockedColors) / (float)24f) * 100f, 9);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeGames) / 5f) * 100f, 0);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeMetros) / 25000f) * 100f, 1);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeSavemes) / 5f) * 100f, 2);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeKills) / 250f) * 100f, 3);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.OpenPinatas) / 10f) * 100f, 4);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.Metros) / 5000f) * 100f, 5);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.LifetimeGreenfire) / 1f) * 100f, 6);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.Pets) / 7f) * 100f, 7);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.Characters) / 7f) * 100f, 8);
+        SubmitAchievement(Mathf.Clamp01(Achievements.GetValue(MissionManagement.Values.UnlockedColors) / 24f) * 100f, 9);
 
     }
 
