@@ -89,7 +89,7 @@ public static class Publi{
 
 	static void VideoStore(){
 		runeVideos--;
-		Stats.AddFeathers(1);
+		Stats.AddFeathers(runeReward);
 		AnalyticsSS.Event("Video:freerune");
 		AnalyticsSS.DoEvent("firstfreerune");
 		StoreGeneral.instance.shareReward_C.Show(true);
