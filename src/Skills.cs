@@ -366,8 +366,7 @@ public static class Skills
             return GetBasicLevel((int)_skill);
         }
         
-        Level l = GetLevel(_skill, levels.prefs[(int)_skill].content);		
-		return l;
+        return GetLevel(_skill, levels.prefs[(int)_skill].content);		
 	}
 
     public static int MaxedSkills()
@@ -745,8 +744,6 @@ public static class Skills
             addedPercent += GetCurrentLevel(Skill.Wheel).value/100f;			
 		}
 
-        int nv = Mathf.FloorToInt(values[_index] * addedPercent);
-        
-        return nv;
+        return Mathf.FloorToInt(values[_index] * addedPercent);
     }
 }
