@@ -16,7 +16,7 @@ public class Enemy_HShot : Entity {
 	List<FireBall> shots;
 	int maxShot = 1, shotnums = 0;
 
-	float rand;
+	float fireHeight;
 
 	bool transformed = false;
 
@@ -48,7 +48,7 @@ public class Enemy_HShot : Entity {
 		// Past 10000 metres it may fire twice; the fire height is then drawn from [0,3) instead of
 		// [0,6).
 		maxShot = LevelSystem.instance.metros > 10000f ? 2 : 1;
-		rand = Random.Range (0, maxShot > 1 ? 3f : 6f);
+		fireHeight = Random.Range (0, maxShot > 1 ? 3f : 6f);
 
 		ratio = originalRatio;
 		// Faces the centre: spawned on the left it faces right.
@@ -114,13 +114,13 @@ public class Enemy_HShot : Entity {
 		if (!Control.dead) {
 			// Fires when it drops below the random height, up to maxShot times; the else branch
 			// makes sure at least one shot is fired once it is within 9 units above that height.
-			if (transform.position.y < rand && shotnums < maxShot) {
+			if (transform.position.y < fireHeight && shotnums < maxShot) {
 				shotnums++;
 				Entity e = EntityPool.Spawn (ball.gameObject.name, transform.position);
 				(e as FireBall).direction = !direction;
 				shots.Add (e as FireBall);
 				Audio.instance.Play (Audio.Clips.Fireball);
-			} else if (transform.position.y < rand + 9f && shotnums == 0) {
+			} else if (transform.position.y < fireHeight + 9f && shotnums == 0) {
 				shotnums++;
 				Entity e = EntityPool.Spawn (ball.gameObject.name, transform.position);
 				(e as FireBall).direction = !direction;
