@@ -46,10 +46,10 @@ public class Enemy : Entity
 
 		transform.localScale = new Vector3(direction? 1f : -1f, transform.localScale.y, transform.localScale.z);
 
-		// The clamp bounds the spread to [0, 0.8]; with a first argument of 0 exp is 0, so the
+		// The clamp bounds the spread to [0, 0.8]; with a first argument of 0 spread is 0, so the
 		// factor below is always 1 and speed stays at originalSpeed.
-		float exp = Mathf.Clamp(0f, 0f, 0.8f);
-		horizontalSpeed *= (1 + Random.Range(0f, exp) * (Random.Range(0f, 1f) > 0.5f? -1f : 1f));
+		float spread = Mathf.Clamp(0f, 0f, 0.8f);
+		horizontalSpeed *= (1 + Random.Range(0f, spread) * (Random.Range(0f, 1f) > 0.5f? -1f : 1f));
 
 		// Below 1000 metres enemies do not drift sideways at all.
 		if(LevelSystem.instance.metros < 1000)
