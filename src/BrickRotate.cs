@@ -158,11 +158,11 @@ public class BrickRotate : Entity {
 
         // Each ball spins on its own, mirrored to match the chain's turning direction.
         for(int i=0;i<bawls.Count;i++) {
-            Transform secz = bawls[i].transform;
-            if(Mathf.Sign(secz.localScale.x) != (rotSpeed < 0 ? -1 : 1)) {
-                secz.localScale = new Vector3(-secz.localScale.x, secz.localScale.y, secz.localScale.z);
+            Transform ball = bawls[i].transform;
+            if(Mathf.Sign(ball.localScale.x) != (rotSpeed < 0 ? -1 : 1)) {
+                ball.localScale = new Vector3(-ball.localScale.x, ball.localScale.y, ball.localScale.z);
             }
-            secz.localRotation = Quaternion.Euler(0, 0, secz.localRotation.eulerAngles.z - 300 * _delta * Mathf.Sign(secz.localScale.x));
+            ball.localRotation = Quaternion.Euler(0, 0, ball.localRotation.eulerAngles.z - 300 * _delta * Mathf.Sign(ball.localScale.x));
         }
     }
 
