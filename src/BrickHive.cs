@@ -10,9 +10,9 @@ public class BrickHive {
 	public BrickHive(Entity[] _bricks) {
 		hive = new List<Brick>();
 		for(int i=0;i<_bricks.Length;i++) {
-			var by = _bricks[i] as Brick;
-			hive.Add(by);
-			by.hive = this;
+			var brick = _bricks[i] as Brick;
+			hive.Add(brick);
+			brick.hive = this;
 		}
 	}
 
