@@ -41,7 +41,7 @@ public class Fireball_Heart : Entity {
 		if (Control.instance.GetHitRect ().Contains (ClosestPoint ())) {
             Audio.instance.Play(Audio.Clips.Prize, 1f, transform.position.x / Control.limit);
             // Gives a fixed bonus of 75 at the ball's position, then removes it, so it pays once.
-            Control.instance.GenericBonus (Mathf.FloorToInt(75f), base.transform.position);
+            Control.instance.GenericBonus (75, base.transform.position);
 			EntityPool.Despawn (this);
 		}
 	}
