@@ -49,8 +49,7 @@ public class Thunder : MonoBehaviour
 		{
 			if (PetStats.HasSkill(Pet.pets[i].pIndex, PetStats.PetSkills.KillEnemies))
 			{
-				int t = i;
-				auxSelPets.Add(t);
+				auxSelPets.Add(i);
 			}
 		}
 
@@ -177,14 +176,14 @@ public class Thunder : MonoBehaviour
 	{
 		Vector3 origin = transform.position;
 
-		List<GameObject> bricks = new List<GameObject>();
+		List<GameObject> enemies = new List<GameObject>();
 
 		for (int i = 0; i < EntityPool.activeEntities.Count; i++)
 		{
 			Entity entity = EntityPool.activeEntities[i];
 			if (entity.active && entity.tag == "Enemy")
 			{
-				bricks.Add(entity.gameObject);
+				enemies.Add(entity.gameObject);
 			}
 		}
 
@@ -192,14 +191,14 @@ public class Thunder : MonoBehaviour
 
 		// Bolts chain: each struck enemy becomes the origin of the next. Only enemies with y
 		// between -5 and 2 are hit. Size is distance / 4, so 8 units gives 4.
-		foreach (GameObject brick in bricks)
+		foreach (GameObject enemy in enemies)
 		{
-			if (brick.activeSelf && brick.transform.position.y < 2f && brick.transform.position.y > -5f)
+			if (enemy.activeSelf && enemy.transform.position.y < 2f && enemy.transform.position.y > -5f)
 			{
 				Audio.instance.Play(Audio.Clips.Thunder, 1f, 0f);
-				RayoFX.instance.MakeThunder(brick.transform.position, Quaternion.LookRotation(brick.transform.position - origin), Vector3.Distance(brick.transform.position, origin) / 4f);
-				origin = brick.transform.position;
-				brick.SendMessage("ThunderStruck", true);
+				RayoFX.instance.MakeThunder(enemy.transform.position, Quaternion.LookRotation(enemy.transform.position - origin), Vector3.Distance(enemy.transform.position, origin) / 4f);
+				origin = enemy.transform.position;
+				enemy.SendMessage("ThunderStruck", true);
 			}
 		}
 	}
@@ -234,7 +233,7 @@ public class Thunder : MonoBehaviour
 	/// </summary>
 	public void DoSummonWave(Vector3 _origin)
 	{
-		List<GameObject> gpos = new List<GameObject>();
+		List<GameObject> targets = new List<GameObject>();
 		const float MIN_DIST = 4f;
 
 		for (int i = 0; i < EntityPool.activeEntities.Count; i++)
@@ -244,19 +243,18 @@ public class Thunder : MonoBehaviour
 			{
 				if(entity.tag == "Enemy" || entity.tag == "Brick")
 				{
-					gpos.Add(entity.gameObject);
+					targets.Add(entity.gameObject);
 				}
 			}
 		}
 
-		Vector3 minus = _origin;
 		Audio.instance.Play(Audio.Clips.Thunder, 1f, 0f);
 
-		foreach (GameObject g in gpos)
+		foreach (GameObject g in targets)
 		{
 			if (g.transform.position.y > -5f)
 			{
-				RayoFX.instance.MakeThunder(g.transform.position, Quaternion.LookRotation(g.transform.position - minus), Vector3.Distance(g.transform.position, minus) / 4f);
+				RayoFX.instance.MakeThunder(g.transform.position, Quaternion.LookRotation(g.transform.position - _origin), Vector3.Distance(g.transform.position, _origin) / 4f);
 				g.SendMessage("ThunderStruck", true);
 			}
 		}
@@ -269,7 +267,7 @@ public class Thunder : MonoBehaviour
 			Vector3 dir = new Vector3(Mathf.Cos(ang), Mathf.Sin(ang), 0f);
 			Vector3 pos = dir * 7;
 
-			RayoFX.instance.MakeThunder(pos, Quaternion.LookRotation(pos - minus), Vector3.Distance(pos, minus) / 4f);
+			RayoFX.instance.MakeThunder(pos, Quaternion.LookRotation(pos - _origin), Vector3.Distance(pos, _origin) / 4f);
 		}
 	}
 }
