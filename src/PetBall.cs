@@ -46,9 +46,9 @@ public class PetBall : Entity {
 		// Progress runs from 0 while the target is at y >= 6 to 1 once it is at y <= 4. The ball
 		// is lerped from original toward the target by this amount, so it lands when the target
 		// crosses y = 4.
-		float nv = Mathf.InverseLerp(6f,4f,target.transform.position.y);
+		float progress = Mathf.InverseLerp(6f,4f,target.transform.position.y);
 
-		if (nv >= 1f)
+		if (progress >= 1f)
 		{
 			// Once arrived, the ball waits timeHitMax (0.25 s) before applying the effect; the hit
 			// sound plays only once.
@@ -62,13 +62,13 @@ public class PetBall : Entity {
 		}
 		else
 		{
-			Vector3 direction = target.transform.position - transform.position;
-			float angle = Mathf.Atan2(direction.y, direction.x) * Mathf.Rad2Deg;
+			Vector3 toTarget = target.transform.position - transform.position;
+			float angle = Mathf.Atan2(toTarget.y, toTarget.x) * Mathf.Rad2Deg;
 
 			container.localRotation = Quaternion.Euler(0f, 0f, angle-90);
 		}
 
-		if (nv >= 1f && timeHit <= 0f)
+		if (progress >= 1f && timeHit <= 0f)
 		{
 
 			// A skill not listed here leaves effect empty.
@@ -111,7 +111,7 @@ public class PetBall : Entity {
 		}
 
 		
-		return Vector3.Lerp(original, target.transform.position, nv);;
+		return Vector3.Lerp(original, target.transform.position, progress);;
 	}
 
 	#endregion
