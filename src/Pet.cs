@@ -184,8 +184,8 @@ public class Pet : MonoBehaviour
 		// Flips the sprite to face the drift, keeping the magnitude of its y scale.
 		if ((transform.localScale.x < 0f && force > 0f) || (transform.localScale.x > 0f && force < 0f))
 		{
-			float aux = transform.localScale.y;
-			transform.localScale = new Vector3((force > 0f)? aux : -1f * aux, aux, aux);
+			float scale = transform.localScale.y;
+			transform.localScale = new Vector3((force > 0f)? scale : -1f * scale, scale, scale);
 		}
 
 		float target = transform.position.y;
@@ -223,10 +223,10 @@ public class Pet : MonoBehaviour
 		for (int i = 0; i < pets.Count; i++)
 		{
 			Entity entity = EntityPool.Spawn("petBall", pets[i].transform.position);
-			PetBall pet = (entity as PetBall);
-			pet.target = _target;
-			pet.skill = _skill;
-			pet.mes = _mes;
+			PetBall ball = (entity as PetBall);
+			ball.target = _target;
+			ball.skill = _skill;
+			ball.mes = _mes;
 			break;
 		}
 	}
