@@ -40,7 +40,7 @@ public class Tutorial : Section {
 		if (running && LevelSystem.instance.limbo) {
 			Show ();
 		}
-		((Transform)transform.Find ("mes/" + step.ToString())).gameObject.SetActive (false);
+		transform.Find ("mes/" + step.ToString()).gameObject.SetActive (false);
 	}
 
 	public override void Show()
@@ -79,13 +79,13 @@ public class Tutorial : Section {
 	{
 		if (step < 4) {
 			text = false;
-			((Transform)transform.Find ("mes/" + step.ToString ())).gameObject.SetActive (false);
+			transform.Find ("mes/" + step.ToString ()).gameObject.SetActive (false);
 		}
 
 		if (step >= 4 && !Flow.instance.PortalPresent())
 		{
 			doBonus = false;
-			((Transform)transform.Find ("mes/4")).gameObject.SetActive (false);
+			transform.Find ("mes/4").gameObject.SetActive (false);
 
 			StoreGeneral.instance.tutorial.Hide ();
 			Control.instance.ClearTutorial ();
@@ -122,7 +122,7 @@ public class Tutorial : Section {
 	/// </summary>
 	public void Transition()
 	{
-		((Image)StoreGeneral.instance.fade.GetComponent<Image> ()).color = new Color(1f, 1f, 1f, 0f);
+		StoreGeneral.instance.fade.GetComponent<Image> ().color = new Color(1f, 1f, 1f, 0f);
 
 		transitionTime = transitionMaxTime;
 		onTransition = true;
@@ -133,11 +133,11 @@ public class Tutorial : Section {
 	{
 		// While the HUD shows its own message, the hint stays hidden and no step advances.
 		if (StoreGeneral.instance.hud.mesTime > 0f) {
-			((Transform)transform.Find ("mes/" + step.ToString ())).gameObject.SetActive (false);
+			transform.Find ("mes/" + step.ToString ()).gameObject.SetActive (false);
 			return;
 		}
 		if (button == null) {
-			button = ((Transform)transform.Find ("play_button")).gameObject;	
+			button = transform.Find ("play_button").gameObject;	
 		}	
 
 		GetComponent<CanvasGroup> ().blocksRaycasts = text;
@@ -148,7 +148,7 @@ public class Tutorial : Section {
 			textExtra -= Time.deltaTime;
 			if (textExtra <= 0f)
 			{
-				((Transform)transform.Find ("mes/" + step.ToString ())).gameObject.SetActive (false);
+				transform.Find ("mes/" + step.ToString ()).gameObject.SetActive (false);
 			}
 		}
 
@@ -170,7 +170,7 @@ public class Tutorial : Section {
 
 		if (text || textExtra > 0f) {		
 			if (ok && step < 5 && StoreGeneral.inGame)
-				((Transform)transform.Find ("mes/" + step.ToString ())).gameObject.SetActive (true); 
+				transform.Find ("mes/" + step.ToString ()).gameObject.SetActive (true); 
 		}
 
 		if (LevelSystem.instance.limbo || !running) {
@@ -201,18 +201,18 @@ public class Tutorial : Section {
 				}
 			}
 
-			Color t1 = ((Image)StoreGeneral.instance.fade.GetComponent<Image> ()).color;
+			Color t1 = StoreGeneral.instance.fade.GetComponent<Image> ().color;
 			t1 .a = 1f;
 			Color t3 = t1;
 			t3 .a = 0f;
-			((Image)StoreGeneral.instance.fade.GetComponent<Image> ()).color = Color.Lerp (t1, t3, alpha);
+			StoreGeneral.instance.fade.GetComponent<Image> ().color = Color.Lerp (t1, t3, alpha);
 
 			if (transitionTime <= 0f) {
 				onTransition = false;
 				Control.globalMult = 1f;
 			}
 
-			((Image)StoreGeneral.instance.fade.GetComponent<Image> ()).enabled = onTransition;
+			StoreGeneral.instance.fade.GetComponent<Image> ().enabled = onTransition;
 		} else {
 			if (!text) {
 				// Steps are numbered one below their update methods and regions: step 2 runs
@@ -298,7 +298,7 @@ public class Tutorial : Section {
 			
 			for (int i=0; i<EntityPool.activeEntities.Count; i++)
 			{
-				if ((EntityPool.activeEntities[i] as Brick) is Brick)
+				if (EntityPool.activeEntities[i] is Brick)
 				{
 					sigo = true;
 				}
@@ -371,7 +371,7 @@ public class Tutorial : Section {
 			
 			for (int i=0; i<EntityPool.activeEntities.Count; i++)
 			{
-				if ((EntityPool.activeEntities[i] as Soul) is Soul)
+				if (EntityPool.activeEntities[i] is Soul)
 				{
 					sigo = true;
 				}
@@ -516,12 +516,12 @@ public class Tutorial : Section {
 	
 	void UpArrow(int _pos)
 	{
-		Vector3 t = ((Transform)transform.Find ("mes/aUp")).transform.position;
+		Vector3 t = transform.Find ("mes/aUp").transform.position;
 		t.x = Flow.GetPos (_pos);
-		((Transform)transform.Find ("mes/aUp")).transform.position = t;
+		transform.Find ("mes/aUp").transform.position = t;
 		
-		((Transform)transform.Find ("mes/aUp")).gameObject.SetActive(false);
-		((Transform)transform.Find ("mes/aUp")).gameObject.SetActive(true);
+		transform.Find ("mes/aUp").gameObject.SetActive(false);
+		transform.Find ("mes/aUp").gameObject.SetActive(true);
 	}
 	
 	/// <summary>
@@ -545,8 +545,8 @@ public class Tutorial : Section {
 
 
 		
-		((Transform)transform.Find (key)).gameObject.SetActive(false);
-		((Transform)transform.Find (key)).gameObject.SetActive(true);		
+		transform.Find (key).gameObject.SetActive(false);
+		transform.Find (key).gameObject.SetActive(true);		
 		
 
 	}
