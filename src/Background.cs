@@ -214,28 +214,28 @@ public class Background : MonoBehaviour {
 		
 		// For a fondueRot outside 0 to 4 this stays empty and the Random.Range index below has
 		// nothing to pick.
-		GameObject[] array = new GameObject[]{};
+		GameObject[] props = new GameObject[]{};
 		
 		switch (fondueRot)
 		{
 		case 0:
-			array = propsIce;
+			props = propsIce;
 			break;
 		case 1:
-			array = propsFire;
+			props = propsFire;
 			break;
 		case 2:
-			array = propsStorm;
+			props = propsStorm;
 			break;
 		case 3:
-			array = propsStyx;
+			props = propsStyx;
 			break;
 		case 4:
-			array = propsNavidad;
+			props = propsNavidad;
 			break;
 		}
 
-		string s = array[Random.Range (0, array.Length)].name;
+		string s = props[Random.Range (0, props.Length)].name;
 
 		Vector3 v = new Vector3(0f, _altura, 0f);
 		
