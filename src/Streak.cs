@@ -4,31 +4,31 @@ using UnityEngine;
 /// Group of pickups that pays a bonus equal to its length once all are taken.
 /// </summary>
 public class Streak{
-	int num;
+	int remaining;
 	int origNum;
 
 	public Streak(int _length){
-		num = _length;
+		remaining = _length;
 		origNum = _length;
 	}
 
 	public void AddLength(int _length){
-		num += _length;
+		remaining += _length;
 		origNum += _length;
 	}
 
 	public void Pick(){
-		// The first pick (num still equals origNum) reports the streak size.
-		if (num == origNum && Variation.soul != null)
+		// The first pick (remaining still equals origNum) reports the streak size.
+		if (remaining == origNum && Variation.soul != null)
 		{
 			Variation.soul.SetIndex(0);
 			Variation.soul.SetParam(origNum);
 		} 
 
-		num--;
-		// The bonus fires only on reaching exactly 0; Lost sets num to -1, so later picks never
+		remaining--;
+		// The bonus fires only on reaching exactly 0; Lost sets remaining to -1, so later picks never
 		// reach 0.
-		if (num == 0) {
+		if (remaining == 0) {
 			Control.instance.GenericBonus(origNum);
 			Audio.instance.Play(Audio.Clips.Bonus, 1f, Control.instance.player.transform.position.x/Control.limit);
 		}
@@ -36,7 +36,7 @@ public class Streak{
 
 
 	public void Lost(){
-		num = -1;
+		remaining = -1;
 
 	}
 
