@@ -100,12 +100,12 @@ public partial class Texturizer : MonoBehaviour{
         // There are 18 slots here, one per bar and bolt config.
         bars = new Sprite[18];
         thunders = new Texture2D[18];
-        for (int i = 0; i < 9; i++)
+        for (int i = 0; i < Stats.maxCharacters; i++)
         {
             DoMain(i, false);
             // This counts up in ninths, for example 0.333 after the third character. Yielding once
             // per character spreads the work over frames.
-            loadProgress = 1.0f * ((i + 1) / 9.0f);
+            loadProgress = 1.0f * ((i + 1) / (float)Stats.maxCharacters);
             yield return 0;
         }
         yield return null;
