@@ -90,10 +90,10 @@ public class MagneticFX : MonoBehaviour {
 
     private GameObject NewWave()
     {
-        GameObject _obj = Instantiate(prefab);
-        _obj.transform.SetParent(transform);
-        _obj.transform.localPosition = Vector3.zero;
-        _obj.SetActive(false);
-        return _obj;
+        GameObject _wave = Instantiate(prefab);
+        _wave.transform.SetParent(transform);
+        _wave.transform.localPosition = Vector3.zero;
+        _wave.SetActive(false);
+        return _wave;
     }
 }

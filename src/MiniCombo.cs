@@ -89,8 +89,8 @@ public class MiniCombo : Entity {
             Transform _item = transform.Find("1");
             for (int i = 0; i < diff; i++)
             {
-                GameObject _obj = Instantiate(_item.gameObject);
-                Transform _tra = _obj.GetComponent<Transform>();
+                GameObject _clone = Instantiate(_item.gameObject);
+                Transform _tra = _clone.GetComponent<Transform>();
                 _tra.SetParent(_item.parent);
                 _tra.name = cifras.Count.ToString();
                 _tra.SetSiblingIndex(cifras.Count + 1);
