@@ -31,7 +31,7 @@ public class Pastelin : Entity {
 
 		if (Control.instance.GetPickRect().Contains(pos) || checkPetPick){
 			Audio.instance.Play(Audio.Clips.Prize,1f, transform.position.x/Control.limit);
-			Control.instance.GenericBonus(Mathf.FloorToInt(75), transform.position);
+			Control.instance.GenericBonus(75, transform.position);
 			EntityPool.Despawn(this);
 		}
 	}
