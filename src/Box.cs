@@ -210,7 +210,7 @@ public class Box : Entity {
     public override void CheckCollision() {
         if(doCarry) return;
 
-        Vector3 res = ClosestPoint();
+        Vector3 pos = ClosestPoint();
 
         bool petsAffected = false;
 
@@ -219,7 +219,7 @@ public class Box : Entity {
         }
 
         // Opened by touching the player's pick area or any pet.
-        if(Control.instance.GetPickRect().Contains(res) || petsAffected) {
+        if(Control.instance.GetPickRect().Contains(pos) || petsAffected) {
             Audio.instance.Play(Audio.Clips.Powerup, 1, 0);
             Spawn();
             EntityPool.Despawn(this);
