@@ -13,7 +13,7 @@ public class ReviveFX : MonoBehaviour {
     /// Plays the revive particles chosen by the current character's active rune layer preference.
     /// </summary>
     public void Run() {
-        int cont = Texturizer.instance.configs.prefs[3*(int)Home.character + Texturizer.GetRuneLayer((int)Home.character)].content;
+        int cont = Texturizer.instance.configs.prefs[3*Home.character + Texturizer.GetRuneLayer(Home.character)].content;
         particles[cont].SetActive(true);
         particles[cont].GetComponent<ParticleSystem>().Play();
     }

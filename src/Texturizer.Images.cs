@@ -63,7 +63,7 @@ public partial class Texturizer : MonoBehaviour
                 // Clearing the flag and rearming the timer before the redraw means any further
                 // edit sets pending again and gets its own redraw a quarter second later, rather
                 // than one per keystroke.
-                DoMain((int)Home.character, true);
+                DoMain(Home.character, true);
             }
         }
     }
