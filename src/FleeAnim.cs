@@ -12,7 +12,7 @@ public class FleeAnim : MonoBehaviour {
 	public static float merge = 0f;
 
 	public GameObject portal;
-	private Entity portal2;
+	private Entity spawnedPortal;
 
 	void Awake () {
 		instance = this;
@@ -26,7 +26,7 @@ public class FleeAnim : MonoBehaviour {
 		(_portal as Portal).cinematic = true;
 		_portal.transform.parent = transform.Find ("portal");
 		_portal.transform.localScale = Vector3.one;
-		portal2 = _portal;
+		spawnedPortal = _portal;
 	}
 
 	public void SpawnPortal()
@@ -42,7 +42,7 @@ public class FleeAnim : MonoBehaviour {
 			}
 
 			// If the portal disappears early, the sequence ends and merge returns to 0.
-			if (!portal2) {
+			if (!spawnedPortal) {
 				t = 0f;
 			}
 		} else {
