@@ -44,13 +44,13 @@ public class MissionLabel : MonoBehaviour
 				this.enterTime -= Time.deltaTime;
 				if (this.enterTime < 0f && this.enterAnim <= 0f)
 				{
-					this.enterAnim = 0.5f;
+					this.enterAnim = enterAnimationMax;
 				}
 				if (this.enterAnim > 0f)
 				{
 					this.enterAnim -= Time.deltaTime;
 					Vector2 localPosition = base.GetComponent<RectTransform>().localPosition;
-					localPosition.x = Mathf.Lerp(-621f, -0f, Mathf.SmoothStep(0f, 1f, 1f - this.enterAnim / 0.5f));
+					localPosition.x = Mathf.Lerp(-621f, -0f, Mathf.SmoothStep(0f, 1f, 1f - this.enterAnim / enterAnimationMax));
 					base.GetComponent<RectTransform>().localPosition = localPosition;
 					if (this.enterAnim < 0f)
 					{
@@ -61,16 +61,15 @@ public class MissionLabel : MonoBehaviour
 		}
 		if (this.animate && !StoreGeneral.instance.transform.Find("fade").GetComponent<Image>().enabled)
 		{
-			float[] array = new float[] { 0.15f, 0.35f, 0.1f };
-			float num = this.animationTime / 2.5f;
-			float num3;
-			if (num < array[0])
+			float[] phases = new float[] { 0.15f, 0.35f, 0.1f };
+			float progress = this.animationTime / animationMax;
+			if (progress < phases[0])
 			{
-				float t = num / array[0];
+				float t = progress / phases[0];
 				this.bar.offsetMax = Vector2.Lerp(this.bar.offsetMax, new Vector2(Mathf.Lerp(0f, this.barSize, this.m.GetProgress()), 0f), Mathf.SmoothStep(0f, 1f, t));
 				this.animationTime += Time.deltaTime;
 			}
-			else if (num < array[1] + array[0])
+			else if (progress < phases[1] + phases[0])
 			{
 				if (this.m.completed)
 				{
@@ -94,19 +93,19 @@ public class MissionLabel : MonoBehaviour
 				}
 				else
 				{
-					// For example at num = 0.55 the slide-out is (0.55 - 0.5) / 0.1 = 0.5 of the
+					// For example at progress = 0.55 the slide-out is (0.55 - 0.5) / 0.1 = 0.5 of the
 					// way.
-					num3 = (num - (array[0] + array[1])) / array[2];
+					float slideOut = (progress - (phases[0] + phases[1])) / phases[2];
 					if (this.m.completed)
 					{
-						Vector2 localPosition2 = base.GetComponent<RectTransform>().localPosition;
-						localPosition2.x = Mathf.Lerp(-0f, -621f, Mathf.SmoothStep(0f, 1f, num3));
-						base.GetComponent<RectTransform>().localPosition = localPosition2;
+						Vector2 localPosition = base.GetComponent<RectTransform>().localPosition;
+						localPosition.x = Mathf.Lerp(-0f, -621f, Mathf.SmoothStep(0f, 1f, slideOut));
+						base.GetComponent<RectTransform>().localPosition = localPosition;
 					}
 					this.animationTime += Time.deltaTime;
 				}
 			}
-			if (this.animationTime > 2.5f)
+			if (this.animationTime > animationMax)
 			{
 				this.animate = false;
 				if (this.m.completed)
@@ -138,17 +137,16 @@ public class MissionLabel : MonoBehaviour
 		this.check.enabled = _m.completed;
 		base.transform.Find("description").GetComponent<Text>().text = _m.GetDescription();
 		base.transform.Find("name").GetComponent<Text>().text = _m.GetTitle();
-		float num = 0f;
+		float progress = 0f;
 		if (_useVisualProgress)
 		{
-			num = _m.GetProgressVisual();
+			progress = _m.GetProgressVisual();
 		}
 		else
 		{
-			num = _m.GetProgress();
+			progress = _m.GetProgress();
 		}
-		RectTransform rectTransform = this.bar;
-		rectTransform.offsetMax = new Vector2(num * this.barSize, rectTransform.offsetMax.y);
+		this.bar.offsetMax = new Vector2(progress * this.barSize, this.bar.offsetMax.y);
 	}
 
 	public void DoText()
