@@ -15,21 +15,21 @@ public class Menu : Section
 		base.Show();
 		// Localization ids for character names start at 1, so the character index is shifted by
 		// one before lookup.
-		base.transform.Find("characterName").GetComponent<Text>().text = Localization.GetText(1 + (int)Home.character, false).ToUpper();
-		base.transform.Find("character").GetComponent<Image>().sprite = this.avatars[(int)Home.character];
+		base.transform.Find("characterName").GetComponent<Text>().text = Localization.GetText(Menu.nameOffset + Home.character, false).ToUpper();
+		base.transform.Find("character").GetComponent<Image>().sprite = this.avatars[Home.character];
 		this.RefreshCharNotifications();
 	}
 
 	private void RefreshCharNotifications()
 	{
-		Transform transform = base.transform.Find("characters_button");
+		Transform charactersButton = base.transform.Find("characters_button");
 		// Any pending home notification shows a bare "!" badge rather than a count.
-		int num = StoreGeneral.instance.home.Notifications();
-		transform.Find("notification").GetComponent<Image>().enabled = (num > 0);
-		transform.Find("notification/text").GetComponent<Text>().enabled = (num > 0);
-		if (num != 0)
+		int notifications = StoreGeneral.instance.home.Notifications();
+		charactersButton.Find("notification").GetComponent<Image>().enabled = (notifications > 0);
+		charactersButton.Find("notification/text").GetComponent<Text>().enabled = (notifications > 0);
+		if (notifications != 0)
 		{
-			transform.Find("notification/text").GetComponent<Text>().text = "!";
+			charactersButton.Find("notification/text").GetComponent<Text>().text = "!";
 		}
 	}
 
