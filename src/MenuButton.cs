@@ -97,15 +97,14 @@ public class MenuButton : MonoBehaviour
 	{
 		if (this.showNotification)
 		{
-			int num = 0;
-			num = this.GetNotifications();
-			base.transform.Find("notification").GetComponent<Image>().enabled = (num != 0);
-			base.transform.Find("notification/text").GetComponent<Text>().enabled = (num != 0);
-			if (num > 0)
+			int notifications = this.GetNotifications();
+			base.transform.Find("notification").GetComponent<Image>().enabled = (notifications != 0);
+			base.transform.Find("notification/text").GetComponent<Text>().enabled = (notifications != 0);
+			if (notifications > 0)
 			{
-				base.transform.Find("notification/text").GetComponent<Text>().text = ((!this.notificationGeneric) ? num.ToString() : "!");
+				base.transform.Find("notification/text").GetComponent<Text>().text = ((!this.notificationGeneric) ? notifications.ToString() : "!");
 			}
-			if (num < 0)
+			if (notifications < 0)
 			{
 				base.transform.Find("notification/text").GetComponent<Text>().text = "!";
 			}
