@@ -54,13 +54,13 @@ public class PetLabel : MonoBehaviour
 		// Remaining = reward time - (now - pet time); e.g. 3725 s shows 01:02:05. A negative
 		// remainder shows "???".
 		int seconds = PetStats.NowSeconds();
-		int num = seconds - PetStats.GetPetTime(this.index);
-		num = PetStats.GetRewardTime(this.index) - num;
-		if (num >= 0)
+		int remaining = seconds - PetStats.GetPetTime(this.index);
+		remaining = PetStats.GetRewardTime(this.index) - remaining;
+		if (remaining >= 0)
 		{
-			result = (num / 3600).ToString("00") + ":";
-			result += (num / 60 % 60).ToString("00") + ":";
-			result += (num % 60).ToString("00");
+			result = (remaining / 3600).ToString("00") + ":";
+			result += (remaining / 60 % 60).ToString("00") + ":";
+			result += (remaining % 60).ToString("00");
 		}
 		return result;
 	}
