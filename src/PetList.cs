@@ -35,14 +35,14 @@ public class PetList : MonoBehaviour
 			{
 				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.pet);
 				gameObject.name = "pet" + i;
-				RectTransform component = gameObject.GetComponent<RectTransform>();
-				component.SetParent(base.transform);
-				component.localScale = Vector3.one;
-				component.anchorMax = new Vector2(0.96839f, 1f - (float)i / (float)PetStats.petNum);
-				component.anchorMin = new Vector2(0.031f, 1f - (float)i / (float)PetStats.petNum);
-				component.offsetMin = new Vector2(0f, 0f);
-				component.offsetMax = new Vector2(0f, 138f);
-				component.anchoredPosition3D = new Vector3(0f, -69f, 0f);
+				RectTransform rect = gameObject.GetComponent<RectTransform>();
+				rect.SetParent(base.transform);
+				rect.localScale = Vector3.one;
+				rect.anchorMax = new Vector2(0.96839f, 1f - (float)i / (float)PetStats.petNum);
+				rect.anchorMin = new Vector2(0.031f, 1f - (float)i / (float)PetStats.petNum);
+				rect.offsetMin = new Vector2(0f, 0f);
+				rect.offsetMax = new Vector2(0f, 138f);
+				rect.anchoredPosition3D = new Vector3(0f, -69f, 0f);
 			}
 			base.transform.Find("pet" + i).GetComponent<PetLabel>().Poblate(i);
 		}
