@@ -103,17 +103,17 @@ public class Home : Section {
 	/// negative one).
 	/// </summary>
 	public int Notifications(){
-		int num = 0;
+		int affordable = 0;
 		for(int i = 0; i < Stats.maxCharacters; i++){
 			if(Stats.CharacterUnlocked(i)){
 				continue;
 			}
 			int price = Stats.CharacterPrice(i);
 			if((price > 0 && Stats.souls >= price) || (price <= 0 && Stats.feathers >= Mathf.Abs(price))){
-				num++;
+				affordable++;
 			}
 		}
-		return num;
+		return affordable;
 	}
 
 	/// <summary>
