@@ -36,10 +36,10 @@ public class LanguagePopup : Section
     this.transform.Find("description").GetComponent<LocalizedText>().Refresh();
     this.transform.Find("continue_button/text").GetComponent<LocalizedText>().Refresh();
     // Eight language rows l0..l7; only the selected one is highlighted and checked.
-    for (int index = 0; index < 8; ++index)
+    for (int index = 0; index < Options.maxLanguages; ++index)
     {
-      ((Graphic) this.transform.Find("l" + (object) index + "/title").GetComponent<Text>()).color = index != Options.language ? this.offColor : this.onColor;
-      this.transform.Find("l" + (object) index + "/check").GetComponent<Image>().enabled = index == Options.language;
+      this.transform.Find("l" + index + "/title").GetComponent<Text>().color = index != Options.language ? this.offColor : this.onColor;
+      this.transform.Find("l" + index + "/check").GetComponent<Image>().enabled = index == Options.language;
     }
   }
 
@@ -58,7 +58,7 @@ public class LanguagePopup : Section
     this.SetLanguage(Options.language);
     LocalizedText.RefreshAll();
     this.Hide();
-    AnalyticsSS.Event("Language:" + (object) Options.language, 0.0f);
+    AnalyticsSS.Event("Language:" + Options.language, 0.0f);
     DevMessage.Check();
   }
 }
