@@ -13,7 +13,7 @@ public class MagicPinataPopup : Section
     if (!Publi.videoDisponible)
       return;
     base.Show();
-    if (!((Object) StoreGeneral.instance.m_pinata != (Object) null) || !StoreGeneral.instance.pinata_C.gameObject.activeSelf)
+    if (StoreGeneral.instance.m_pinata == null || !StoreGeneral.instance.pinata_C.gameObject.activeSelf)
       return;
     StoreGeneral.instance.pinata_C.pinata.SetActive(false);
   }
@@ -23,7 +23,7 @@ public class MagicPinataPopup : Section
     if (Input.GetButtonDown("Fire1") || Input.GetButtonDown("Fire3"))
       this.Continue();
     // Children are looked up on the first Update, not in Show.
-    if ((Object) this.shine == (Object) null)
+    if (this.shine == null)
     {
       this.shine = this.transform.Find("shine");
       this.buttonVideo = this.transform.Find("video");
