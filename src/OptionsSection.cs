@@ -94,7 +94,7 @@ public class OptionsSection : Section
 		transform.Find ("softmode/title").GetComponent<Text> ().color = Options.smooth ? onColor : offColor;
 		transform.Find ("softmode/check").GetComponent<Image> ().enabled = Options.smooth;
 		// Exactly one language row gets the on color and check, the one matching Options.language.
-		for (int i = 0; i < 8; i++) {
+		for (int i = 0; i < Options.maxLanguages; i++) {
 			transform.Find ("l" + i + "/title").GetComponent<Text> ().color = i == Options.language ? onColor : offColor;
 			transform.Find ("l" + i + "/check").GetComponent<Image> ().enabled = i == Options.language;
 		}
