@@ -21,7 +21,7 @@ public class PetPiratePopup : Section
 
 	public static void Check()
 	{
-		bool flag = false;
+		bool worthShowing = false;
 		// The value before the decrement decides showing, so the popup can appear only when the
 		// counter was 0; it then resets to 5.
 		int partis = PetPiratePopup.partis;
@@ -37,10 +37,10 @@ public class PetPiratePopup : Section
 		{
 			// Triggers only if some unfinished result mission is of a feathers, souls or points
 			// type and pet 9 is not yet available.
-			flag = (flag || ((mission.type == MissionManagement.Values.Feathers || mission.type == MissionManagement.Values.Souls || mission.type == MissionManagement.Values.LifetimeSouls || mission.type == MissionManagement.Values.LifetimeFeathers || mission.type == MissionManagement.Values.Points) && !mission.completed));
+			worthShowing = (worthShowing || ((mission.type == MissionManagement.Values.Feathers || mission.type == MissionManagement.Values.Souls || mission.type == MissionManagement.Values.LifetimeSouls || mission.type == MissionManagement.Values.LifetimeFeathers || mission.type == MissionManagement.Values.Points) && !mission.completed));
 		}
-		flag = (flag && !PetStats.PetAvailable(9));
-		if (flag && !PetPiratePopup.shown && partis == 0)
+		worthShowing = (worthShowing && !PetStats.PetAvailable(9));
+		if (worthShowing && !PetPiratePopup.shown && partis == 0)
 		{
 			PetPiratePopup.railed = true;
 			StoreGeneral.instance.petPiratePopup_C.Show();
