@@ -23,12 +23,12 @@ public class MissionList : MonoBehaviour
 		float height = 0f;
 		if (complete.Length > 0)
 		{
-			height += this.label.GetComponent<RectTransform>().offsetMin.y * (float)complete.Length - this.margin * (float)(complete.Length + 1);
+			height += this.label.GetComponent<RectTransform>().offsetMin.y * complete.Length - this.margin * (complete.Length + 1);
 			height -= labelSize;
 		}
 		if (current.Length > 0)
 		{
-			height += this.label.GetComponent<RectTransform>().offsetMin.y * (float)current.Length - this.margin * (float)(current.Length + 1);
+			height += this.label.GetComponent<RectTransform>().offsetMin.y * current.Length - this.margin * (current.Length + 1);
 			height -= labelSize;
 		}
 		// Min of negatives keeps the taller of the computed height and minSize.

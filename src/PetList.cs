@@ -16,7 +16,7 @@ public class PetList : MonoBehaviour
 			PetList.instance = this;
 			// Height = pets × pet offset minus the margin term; offsets are negative, so the
 			// content grows downward.
-			float y = (float)PetStats.petNum * this.pet.GetComponent<RectTransform>().offsetMin.y - (this.margin * (float)PetStats.petNum - 1f);
+			float y = PetStats.petNum * this.pet.GetComponent<RectTransform>().offsetMin.y - (this.margin * PetStats.petNum - 1f);
 			base.GetComponent<RectTransform>().offsetMin = new Vector2(0f, y);
 		}
 		this.Restart();
