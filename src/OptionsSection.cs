@@ -161,35 +161,35 @@ public class OptionsSection : Section
 	private string ControlString ()
 	{
 		// An uppercase V means the tap countdown has reached zero or below.
-		string text = (Options.sCount <= 0 ? "V" : "v") + Application.version + " | ";
+		string label = (Options.sCount <= 0 ? "V" : "v") + Application.version + " | ";
 
 		if (string.IsNullOrEmpty (Octahedron.id.content)) {
-			text += "??\n";
+			label += "??\n";
 		} else {
-			text += Octahedron.id.content + "\n";
+			label += Octahedron.id.content + "\n";
 		}
 
 		// When the ranking id matches gc_id only one line is printed; otherwise both are listed,
 		// with ??? for an empty one.
 		if (Ranking.id != Octahedron.gc_id.content) {
 			if (string.IsNullOrEmpty (Ranking.id)) {
-				text += "???\n";
+				label += "???\n";
 			} else {
-				text += Ranking.id + "\n";
+				label += Ranking.id + "\n";
 			}
 			if (string.IsNullOrEmpty (Octahedron.gc_id.content)) {
-				text += "???\n";
+				label += "???\n";
 			} else {
-				text += Octahedron.gc_id.content + "\n";
+				label += Octahedron.gc_id.content + "\n";
 			}
 		} else {
 			if (string.IsNullOrEmpty (Octahedron.gc_id.content)) {
-				text += "???\n";
+				label += "???\n";
 			} else {
-				text += Octahedron.gc_id.content + "\n";
+				label += Octahedron.gc_id.content + "\n";
 			}
 		}
-		return text;
+		return label;
 	}
 
 	public void ToggleMusic ()
