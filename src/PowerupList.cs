@@ -24,20 +24,20 @@ public class PowerupList : MonoBehaviour
   {
     for (int index = 0; index < 5; ++index)
     {
-      if ((Object) this.transform.Find("powerup" + (object) index) == (Object) null)
+      if (this.transform.Find("powerup" + index) == null)
       {
-        GameObject gameObject = Object.Instantiate<GameObject>(this.label);
-        gameObject.name = "powerup" + (object) index;
-        RectTransform component = gameObject.GetComponent<RectTransform>();
-        component.SetParent(this.transform);
-        component.localScale = Vector3.one;
-        component.anchorMax = new Vector2(0.967f, 1f - (float) index / 5f);
-        component.anchorMin = new Vector2(0.029f, 1f - (float) index / 5f);
-        component.offsetMin = new Vector2(0.0f, 0.0f);
-        component.offsetMax = new Vector2(0.0f, 138f);
-        component.anchoredPosition3D = new Vector3(0.0f, -69f, 0.0f);
+        GameObject row = Object.Instantiate<GameObject>(this.label);
+        row.name = "powerup" + index;
+        RectTransform rowRect = row.GetComponent<RectTransform>();
+        rowRect.SetParent(this.transform);
+        rowRect.localScale = Vector3.one;
+        rowRect.anchorMax = new Vector2(0.967f, 1f - (float) index / 5f);
+        rowRect.anchorMin = new Vector2(0.029f, 1f - (float) index / 5f);
+        rowRect.offsetMin = new Vector2(0.0f, 0.0f);
+        rowRect.offsetMax = new Vector2(0.0f, 138f);
+        rowRect.anchoredPosition3D = new Vector3(0.0f, -69f, 0.0f);
       }
-      this.transform.Find("powerup" + (object) index).GetComponent<PowerupLabel>().Poblate((BoostsStats.Boost) index);
+      this.transform.Find("powerup" + index).GetComponent<PowerupLabel>().Poblate((BoostsStats.Boost) index);
     }
   }
 }
