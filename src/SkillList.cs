@@ -32,20 +32,20 @@ public class SkillList : MonoBehaviour
   {
     for (int index = 0; index < 12; ++index)
     {
-      if ((Object) this.transform.Find("skill" + (object) index) == (Object) null)
+      if (this.transform.Find("skill" + index) == null)
       {
-        GameObject gameObject = Object.Instantiate<GameObject>(this.skill);
-        gameObject.name = "skill" + (object) index;
-        RectTransform component = gameObject.GetComponent<RectTransform>();
-        component.SetParent(this.transform);
-        component.localScale = Vector3.one;
-        component.anchorMax = new Vector2(0.96839f, 1f - (float) index / 12f);
-        component.anchorMin = new Vector2(0.031f, 1f - (float) index / 12f);
-        component.offsetMin = new Vector2(0.0f, 0.0f);
-        component.offsetMax = new Vector2(0.0f, 138f);
-        component.anchoredPosition3D = new Vector3(0.0f, -69f, 0.0f);
+        GameObject row = Object.Instantiate<GameObject>(this.skill);
+        row.name = "skill" + index;
+        RectTransform rowRect = row.GetComponent<RectTransform>();
+        rowRect.SetParent(this.transform);
+        rowRect.localScale = Vector3.one;
+        rowRect.anchorMax = new Vector2(0.96839f, 1f - (float) index / 12f);
+        rowRect.anchorMin = new Vector2(0.031f, 1f - (float) index / 12f);
+        rowRect.offsetMin = new Vector2(0.0f, 0.0f);
+        rowRect.offsetMax = new Vector2(0.0f, 138f);
+        rowRect.anchoredPosition3D = new Vector3(0.0f, -69f, 0.0f);
       }
-      this.transform.Find("skill" + (object) index).GetComponent<SkillButton>().Poblate(index);
+      this.transform.Find("skill" + index).GetComponent<SkillButton>().Poblate(index);
     }
   }
 }
