@@ -73,8 +73,7 @@ public class RateMePopup : Section
   {
     // Shown at most once per day, never after "never" or a rating, and only after a results screen
     // flagged a rate or a new pet. Otherwise the pet popup check runs directly.
-    bool flag = !RateMePopup.never && !Stats.alreadyRated && RateMePopup.DayCheck() && (Results.gdoRate || Results.didGetPet);
-    if (flag)
+    if (!RateMePopup.never && !Stats.alreadyRated && RateMePopup.DayCheck() && (Results.gdoRate || Results.didGetPet))
     {
       RateMePopup.results = true;
       StoreGeneral.instance.rateme_C.Show();
@@ -95,7 +94,7 @@ public class RateMePopup : Section
     // Moves the never button between x -230 and -322.5 as the aspect goes from 0.5625 to 0.75.
     // Outside that range it clamps.
     this.neverButton.transform.localPosition = new Vector3(Mathf.Lerp(-230f, -322.5f, Mathf.InverseLerp(0.5625f, 0.75f, Camera.main.aspect)), this.neverButton.transform.localPosition.y, this.neverButton.transform.localPosition.z);
-    ((Component) this.neverButton).gameObject.SetActive(RateMePopup.results);
+    this.neverButton.gameObject.SetActive(RateMePopup.results);
     AnalyticsSS.DoEvent("Rates:shown", 0.0f);
     if (RateMePopup.fromResults)
       AnalyticsSS.DoEvent("Rates:Shown:resultsrate", 0.0f);
