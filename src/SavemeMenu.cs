@@ -28,9 +28,7 @@ public class SavemeMenu : Section {
 			else if(!Control.instance.free_restart && Stats.noads) return 0;
 
             // The clamp keeps the price at least 1; Pow(2, 31) and above would not fit an int.
-            int res = Mathf.Clamp(Mathf.FloorToInt(Mathf.Pow(2,  restarts)), 1, int.MaxValue);
-
-            return res;
+            return Mathf.Clamp(Mathf.FloorToInt(Mathf.Pow(2,  restarts)), 1, int.MaxValue);
         }
     }
 
