@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// TO BE FILLED BY THE LEAD: the scene contents. Each builder runs inside EngineHost.Build, so
+/// The scene contents. Each builder runs inside EngineHost.Build, so
 /// Awake/OnEnable come only after the whole scene is made and its fields are set (as in Unity).
 /// Use EngineHost.NewObject / Child / Prefab, AddComponent, and set the public fields.
 /// Scene 1 is loaded at start (Runner.Start); scene 2 is loaded by Application.LoadLevelAdditiveAsync(2).
