@@ -22,7 +22,7 @@ public class PowerupList : MonoBehaviour
   /// </summary>
   public void Restart()
   {
-    for (int index = 0; index < 5; ++index)
+    for (int index = 0; index < BoostsStats.boostNum; ++index)
     {
       if (this.transform.Find("powerup" + index) == null)
       {

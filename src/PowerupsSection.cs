@@ -56,7 +56,7 @@ public class PowerupsSection : Section
 		// boosts gives a cap of 2, so 1 equipped means true.
 		int totalest = 1 + (BoostsStats.slotExtra.content ? 1 : 0) + (BoostsStats.slotExtra2.content ? 1 : 0);
 		int det = 0;
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < BoostsStats.boostNum; i++) {
 			if (BoostsStats.GetUnlocked ((BoostsStats.Boost)i)) {
 				det++;
 			}

@@ -30,7 +30,7 @@ public class SkillList : MonoBehaviour
   /// </summary>
   public void Restart()
   {
-    for (int index = 0; index < 12; ++index)
+    for (int index = 0; index < Skills.skillNum; ++index)
     {
       if (this.transform.Find("skill" + index) == null)
       {
