@@ -279,8 +279,8 @@ public class SocialSins : MonoBehaviour
 		chibi_record.gameObject.SetActive (_record);
 		// Each character has four consecutive sprites; the card uses the first. For example,
 		// character 2 uses index 8.
-		chibi_chibi.sprite = Texturizer.instance.chibis [(int)Home.character * 4];
-		chibi_rune.sprite = Texturizer.instance.runes [(int)Home.character];
+		chibi_chibi.sprite = Texturizer.instance.chibis [Home.character * 4];
+		chibi_rune.sprite = Texturizer.instance.runes [Home.character];
 		chibi_pet.gameObject.SetActive (PetStats.pet != -1);
 		// Pets 19 and 20 are a pair: the second slot shows the other one of the pair.
 		chibi_pet2.gameObject.SetActive (PetStats.pet != -1 && (PetStats.pet == 19 || PetStats.pet == 20));
@@ -300,7 +300,7 @@ public class SocialSins : MonoBehaviour
 			tesel_chibi [i].gameObject.SetActive (i == rd2);
 		}
 
-		chibi_desc.text = Localization.GetText (1 + (int)Home.character);
+		chibi_desc.text = Localization.GetText (1 + Home.character);
 		if (PetStats.pet != -1) 
 		{
 			// The "Miimo " prefix is removed so the caption reads "Character & Name".
@@ -311,7 +311,7 @@ public class SocialSins : MonoBehaviour
 		instance.fotofade = fotofadeMax;
 
 		string _ctmp = Localization.GetText (202);
-		_ctmp = _ctmp.Replace ("{0}", Localization.GetText (1 + (int)Home.character).TrimEnd ('\r', '\n'));
+		_ctmp = _ctmp.Replace ("{0}", Localization.GetText (1 + Home.character).TrimEnd ('\r', '\n'));
 		if (_record)
 		{
 			// A record share replaces the character caption entirely.
@@ -738,7 +738,7 @@ public class SocialSins : MonoBehaviour
 		{
 		case 0:
 			_type = "chibi";
-			_par = (int)Home.character;
+			_par = Home.character;
 			break;
 		case 1:
 			_type = "record";
