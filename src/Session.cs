@@ -48,7 +48,7 @@ public class Session {
 	/// </summary>
 	public bool greenFire;
 	/// <summary>
-	/// The character played, (int)Home.character; its sin is the character's.
+	/// The character played, Home.character; its sin is the character's.
 	/// </summary>
 	public int character;
 

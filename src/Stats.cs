@@ -524,7 +524,7 @@ public static class Stats
 
 	public static void CharacterSelected()
 	{
-		SaveCentral.SetInt("selectedChar", (int)Home.character, false);
+		SaveCentral.SetInt("selectedChar", Home.character, false);
 	}
 
 	public static bool IsNavidad()
